@@ -1,0 +1,28 @@
+using CardInfo;
+using GameInfo;
+
+namespace Holdem.Winner.Shared {
+	/// <summary>
+	/// Summary description for AgentNoFold.
+	/// </summary>
+	public class AgentNoFold : Agent {
+		public AgentNoFold(string name, double balance)
+			: base(name, balance, false) {}
+
+		#region Override
+
+		public override Action DecideReal(Action[] choices, Stage stage, Card[] hole, Card[] board,
+				float bet_level, float prior_level,
+				double[] bet_cost,
+				double potsize, int position,
+				int callers_before, int players_after, string game_code, string history) {
+			// If check is available, check.
+			if (choices[0] == Action.Continue) return choices[0];
+			// Anything else gets RaisePlus, whether or not choices holds it, so choices[0] is
+			// returned only when it is Continue.
+			return Action.RaisePlus;
+		}	// DecideReal()
+
+		#endregion	// Override
+	}	// class AgentNoFold
+}
