@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using CardInfo;
-using GameInfo;
 
 namespace Holdem.Winner.Shared {
 	/// <summary>

@@ -1,6 +1,4 @@
 using System.Diagnostics;
-using CardInfo;
-using GameInfo;
 
 namespace Holdem.Winner.Shared {
 	/// <summary>
@@ -25,7 +23,7 @@ namespace Holdem.Winner.Shared {
 
 			// A new hand starts here, so all per-street results from the last hand are cleared
 			// before the pocket cards are rated.
-			if (stage == Stage.PocketCards) {
+			if (stage == Stage.Preflop) {
 				_flop = _turn = null;
 				_flop_players = 0;
 				_flop_curr = _flop_sim = 0;
@@ -35,7 +33,7 @@ namespace Holdem.Winner.Shared {
 				_group = 0;
 				_rank = _glob.EvalPocket(hole[0], hole[1], ref _group);
 			}
-			else if (stage == Stage.FlopCards) {
+			else if (stage == Stage.Flop) {
 				_flop_players = callers_before + players_after;
 				// HW_VERSION is always true, so the simulation reruns on every decision in the
 				// street, not only the first.
@@ -45,9 +43,9 @@ namespace Holdem.Winner.Shared {
 					_glob.Players = _flop_players;
 					_flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
 				}
-				// RaisePlus in the second slot means there is a bet to face. When no test passes,
+				// Call in the second slot means there is a bet to face. When no test passes,
 				// index stays 0, the first choice.
-				if (choices[1] == Action.RaisePlus) {
+				if (choices[1] == Action.Call) {
 					// Simulated chance times pot-to-cost ratio. For example, a sim of 60 with pot
 					// 100 and cost 20 gives 0.6 × 5 = 3, over 2.3, so the last choice is taken.
 					possible = _flop_sim / 100 * (potsize / bet_cost[1]);
@@ -59,11 +57,11 @@ namespace Holdem.Winner.Shared {
 				else {
 					// With no bet to face, it takes the last choice on a sim over 35 or any top
 					// pair, otherwise the one before it.
-					if (_flop_sim > 35 || _flop.TopPair() != Rank.Invalid) index = choices.Length-1;
+					if (_flop_sim > 35 || _flop.TopPair() != Values.Nothing) index = choices.Length-1;
 					else index = choices.Length-2;
 				}
 			}
-			else if (stage == Stage.TurnCard) {
+			else if (stage == Stage.Turn) {
 				if (_turn_sim == 0 || HW_VERSION) {
 					_turn = new Turn(board[0], board[1], board[2], board[3], hole[0], hole[1]);
 					// Uses the player count saved on the flop, not the current callers and players
@@ -72,7 +70,7 @@ namespace Holdem.Winner.Shared {
 					_glob.Players = _flop_players;
 					_turn_curr = _glob.EvalTurn(board[0], board[1], board[2], board[3], hole[0], hole[1], 90);
 				}
-				if (choices[1] == Action.RaisePlus) {
+				if (choices[1] == Action.Call) {
 					possible = _turn_sim / 100 * (potsize / bet_cost[1]);
 					if (_turn_sim > 80) index = RaiseAndReraise(choices);
 					else if (possible > 2.1 && _turn_sim > 55)
@@ -81,17 +79,17 @@ namespace Holdem.Winner.Shared {
 						index = 1;
 				}
 				else {
-					if (_turn_sim > 35 || _turn.TopPair() != Rank.Invalid) index = choices.Length-1;
+					if (_turn_sim > 35 || _turn.TopPair() != Values.Nothing) index = choices.Length-1;
 					else index = choices.Length-2;
 				}
 			}
-			else if (stage == Stage.RiverCard) {
+			else if (stage == Stage.River) {
 				hand = null;
 				// The river is also rated against the flop player count.
 				_glob.Players = _flop_players;
 				_river = _glob.EvalRiver(board[0], board[1], board[2], board[3], board[4], hole[0], hole[1],
 					ref hand, true, 90);
-				if (choices[1] == Action.RaisePlus) {// Opponent bets
+				if (choices[1] == Action.Call) {// Opponent bets
 					if (_river > 0.9) index = choices.Length-1;
 					else if (_river > 0.45) index = 1;
 				}
@@ -113,7 +111,7 @@ namespace Holdem.Winner.Shared {
 				int callers_before, int players_after) {
 			_group = 0;
 			_rank = _glob.EvalPocket(hole[0], hole[1], ref _group);
-			if (stage == Stage.PocketCards) {
+			if (stage == Stage.Preflop) {
 				_flop = _turn = null;
 				_flop_players = 0;
 				_flop_curr = _flop_sim = 0;
@@ -121,7 +119,7 @@ namespace Holdem.Winner.Shared {
 				_river = 0;
 				return;
 			}
-			if (stage == Stage.FlopCards) {
+			if (stage == Stage.Flop) {
 				_flop_players = callers_before + players_after;
 				// Reset before the evaluation and processed after it, so BetterHands comes from
 				// this street's run alone.
@@ -132,7 +130,7 @@ namespace Holdem.Winner.Shared {
 				_flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
 				BetterHands = _glob.better_hands.Process();
 			}
-			else if (stage == Stage.TurnCard) {
+			else if (stage == Stage.Turn) {
 				_glob.better_hands.Reset();
 				_turn = new Turn(board[0], board[1], board[2], board[3], hole[0], hole[1]);
 				_turn.RunSimulation(callers_before + players_after, ref _turn_sim);
@@ -140,7 +138,7 @@ namespace Holdem.Winner.Shared {
 				_turn_curr = _glob.EvalTurn(board[0], board[1], board[2], board[3], hole[0], hole[1], 90);
 				BetterHands = _glob.better_hands.Process();
 			}
-			else if (stage == Stage.RiverCard) {
+			else if (stage == Stage.River) {
 				_glob.better_hands.Reset();
 				Hand hand = null;
 				_glob.Players = callers_before + players_after;

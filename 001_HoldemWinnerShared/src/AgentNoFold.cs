@@ -1,5 +1,3 @@
-using CardInfo;
-using GameInfo;
 
 namespace Holdem.Winner.Shared {
 	/// <summary>
@@ -17,10 +15,10 @@ namespace Holdem.Winner.Shared {
 				double potsize, int position,
 				int callers_before, int players_after, string game_code, string history) {
 			// If check is available, check.
-			if (choices[0] == Action.Continue) return choices[0];
-			// Anything else gets RaisePlus, whether or not choices holds it, so choices[0] is
-			// returned only when it is Continue.
-			return Action.RaisePlus;
+			if (choices[0] == Action.Check) return choices[0];
+			// Anything else gets Call, whether or not choices holds it, so choices[0] is
+			// returned only when it is Check.
+			return Action.Call;
 		}	// DecideReal()
 
 		#endregion	// Override

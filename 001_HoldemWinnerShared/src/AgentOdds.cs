@@ -1,6 +1,4 @@
 using System.Diagnostics;
-using CardInfo;
-using GameInfo;
 
 namespace Holdem.Winner.Shared {
 	/// <summary>
@@ -23,7 +21,7 @@ namespace Holdem.Winner.Shared {
 			double possible = 0;	// Odds multiplier
 			Hand hand;
 
-			if (stage == Stage.PocketCards) {
+			if (stage == Stage.Preflop) {
 				_flop = _turn = null;
 				_flop_players = 0;
 				_flop_curr = _flop_sim = 0;
@@ -103,7 +101,7 @@ namespace Holdem.Winner.Shared {
 						index = CallButFoldIfRaise(choices, bet_level);
 				}
 			}
-			else if (stage == Stage.FlopCards) {
+			else if (stage == Stage.Flop) {
 				_flop_players = callers_before + players_after;
 				// HW_VERSION is always true, so the flop is simulated again on every decision.
 				if (_flop_sim == 0 || HW_VERSION) {
@@ -112,7 +110,7 @@ namespace Holdem.Winner.Shared {
 					_glob.Players = _flop_players;
 					_flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
 				}
-				if (choices[1] == Action.RaisePlus) {
+				if (choices[1] == Action.Call) {
 					// For example, a sim of 60 with pot 100 and cost 20 gives 0.6 × 5 = 3. That is
 					// over 2.3 and the sim is over 55, so it raises.
 					possible = _flop_sim / 100 * (potsize / bet_cost[1]);
@@ -122,11 +120,11 @@ namespace Holdem.Winner.Shared {
 						index = 1;
 				}
 				else {
-					if (_flop_sim > 35 || _flop.TopPair() != Rank.Invalid) index = choices.Length-1;
+					if (_flop_sim > 35 || _flop.TopPair() != Values.Nothing) index = choices.Length-1;
 					else index = choices.Length-2;
 				}
 			}
-			else if (stage == Stage.TurnCard) {
+			else if (stage == Stage.Turn) {
 				if (_turn_sim == 0 || HW_VERSION) {
 					_turn = new Turn(board[0], board[1], board[2], board[3], hole[0], hole[1]);
 					// Uses the flop player count, so players who left after the flop still count.
@@ -134,7 +132,7 @@ namespace Holdem.Winner.Shared {
 					_glob.Players = _flop_players;
 					_turn_curr = _glob.EvalTurn(board[0], board[1], board[2], board[3], hole[0], hole[1], 90);
 				}
-				if (choices[1] == Action.RaisePlus) {
+				if (choices[1] == Action.Call) {
 					possible = _turn_sim / 100 * (potsize / bet_cost[1]);
 					// Above 80 it raises and reraises whatever the pot odds.
 					if (_turn_sim > 80) index = RaiseAndReraise(choices);
@@ -144,17 +142,17 @@ namespace Holdem.Winner.Shared {
 						index = 1;
 				}
 				else {
-					if (_turn_sim > 35 || _turn.TopPair() != Rank.Invalid) index = choices.Length-1;
+					if (_turn_sim > 35 || _turn.TopPair() != Values.Nothing) index = choices.Length-1;
 					else index = choices.Length-2;
 				}
 			}
-			else if (stage == Stage.RiverCard) {
+			else if (stage == Stage.River) {
 				hand = null;
 				_glob.Players = _flop_players;
 				_river = _glob.EvalRiver(board[0], board[1], board[2], board[3], board[4], hole[0], hole[1],
 					ref hand, true, 90);
 				// Facing a bet, it raises above 0.9 and calls above 0.45; below that, index 0.
-				if (choices[1] == Action.RaisePlus) {// Opponent bets
+				if (choices[1] == Action.Call) {// Opponent bets
 					if (_river > 0.9) index = choices.Length-1;
 					else if (_river > 0.45) index = 1;
 				}
@@ -179,7 +177,7 @@ namespace Holdem.Winner.Shared {
 			_group = 0;
 			_rank = _glob.EvalPocket(hole[0], hole[1], ref _group);
 			// _rank and _group are refreshed on every call, before the stage is checked.
-			if (stage == Stage.PocketCards) {
+			if (stage == Stage.Preflop) {
 				_flop = _turn = null;
 				_flop_players = 0;
 				_flop_curr = _flop_sim = 0;
@@ -187,7 +185,7 @@ namespace Holdem.Winner.Shared {
 				_river = 0;
 				return;
 			}
-			if (stage == Stage.FlopCards) {
+			if (stage == Stage.Flop) {
 				_flop_players = callers_before + players_after;
 				if (_flop_sim == 0) {
 					_glob.better_hands.Reset();
@@ -197,7 +195,7 @@ namespace Holdem.Winner.Shared {
 					_flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
 				}
 			}
-			else if (stage == Stage.TurnCard) {
+			else if (stage == Stage.Turn) {
 				if (_turn_sim == 0) {
 					_glob.better_hands.Reset();
 					_turn = new Turn(board[0], board[1], board[2], board[3], hole[0], hole[1]);
@@ -207,7 +205,7 @@ namespace Holdem.Winner.Shared {
 					BetterHands = _glob.better_hands.Process();
 				}
 			}
-			else if (stage == Stage.RiverCard) {
+			else if (stage == Stage.River) {
 				// A river result of exactly 0 counts as not yet computed, so it is worked out
 				// again.
 				if (_river == 0) {

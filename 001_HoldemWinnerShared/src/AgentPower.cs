@@ -1,4 +1,3 @@
-using Basics;
 
 namespace Holdem.Winner.Shared
 {
@@ -26,7 +25,7 @@ namespace Holdem.Winner.Shared
             double win_money = 0;
 
             // PREFLOP
-            if (stage == Stage.PREFLOP)
+            if (stage == Stage.Preflop)
             {
                 // Per-hand state is cleared here because the flop and turn treat a zero simulation
                 // result as "not yet run" and would otherwise reuse the previous hand's numbers.
@@ -134,7 +133,7 @@ namespace Holdem.Winner.Shared
             }
 
             // FLOP
-            if (stage == Stage.FLOP)
+            if (stage == Stage.Flop)
             {
                 // Saved so the turn simulation runs against the opponent count seen on the flop.
                 _flop_players = callers_before + players_after; // new EV
@@ -149,11 +148,11 @@ namespace Holdem.Winner.Shared
 
                 Values tp = _flop.TopPair();
 
-                if (_flop.Set() != Values.NOTHING) //(if we have a set, raise and reraise)
+                if (_flop.Set() != Values.Nothing) //(if we have a set, raise and reraise)
                 {
                     action = RaiseAndReraise(choices);
                 }
-                else if (_flop.Trips() != Values.NOTHING) // just want to bet it, unless more than one other person and raise is made 
+                else if (_flop.Trips() != Values.Nothing) // just want to bet it, unless more than one other person and raise is made 
                 {
                     action = RaiseIfNoRaise(choices, bet_level);
                 }
@@ -161,15 +160,15 @@ namespace Holdem.Winner.Shared
                 {
                     action = RaiseAndReraise(choices);
                 }
-                else if (tp > Values.EIGHT || _flop.OverPair()) // top pair greater than eight should be bet
+                else if (tp > Values.Eight || _flop.OverPair()) // top pair greater than eight should be bet
                 {
                     action = RaiseIfNoRaise(choices, bet_level);
                 }
-                else if (tp > 0 && tp < Values.EIGHT) // top pair less than eight we should call
+                else if (tp > 0 && tp < Values.Eight) // top pair less than eight we should call
                 {
                     action = BetAndCall(choices, bet_level);
                 }
-                else if (choices[1] == Action.RERAISE) // Value Bettors 
+                else if (choices[1] == Action.Call) // Value Bettors 
 
                 {
                     // Win percentage (0 to 100 scale) times the pot, divided by the cost of
@@ -186,7 +185,7 @@ namespace Holdem.Winner.Shared
                         action = 1;
                     }
                 }
-                else if (_flop_sim > 35 || _flop.TopPair() != Values.NOTHING)
+                else if (_flop_sim > 35 || _flop.TopPair() != Values.Nothing)
                 {
                     action = choices.Length - 1;
                 }
@@ -197,7 +196,7 @@ namespace Holdem.Winner.Shared
             }
 
             //TURN
-            if (stage == Stage.TURN)
+            if (stage == Stage.Turn)
             {
                 if (_turn_sim == 0)
                 {
@@ -208,12 +207,12 @@ namespace Holdem.Winner.Shared
                 Values tp = ((Flop)_turn).TopPair(); // initialize top pair to flop.top pair
 
                 // These checks are not chained, so the last matching one sets action.
-                if (_turn.Set() != Values.NOTHING)
+                if (_turn.Set() != Values.Nothing)
                 {
                     action = BetAndCall(choices, bet_level);
                 }
 
-                if (((Flop)_turn).Trips() != Values.NOTHING) // here we only want to bet it if no one else is betting
+                if (((Flop)_turn).Trips() != Values.Nothing) // here we only want to bet it if no one else is betting
                 {
                     action = RaiseIfNoRaise(choices, bet_level);
                 }
@@ -223,19 +222,19 @@ namespace Holdem.Winner.Shared
                     action = RaiseIfNoRaise(choices, bet_level);
                 }
 
-                if (tp > Values.EIGHT || ((Flop)_turn).OverPair()) // here we only want to bet it if no one else is betting, unless we want to raise and reraise
+                if (tp > Values.Eight || ((Flop)_turn).OverPair()) // here we only want to bet it if no one else is betting, unless we want to raise and reraise
                 {
                     action = BetAndCall(choices, bet_level);
                 }
 
-                if (tp > Values.NOTHING && tp < Values.EIGHT) // bet and call otherwise
+                if (tp > Values.Nothing && tp < Values.Eight) // bet and call otherwise
                 {
                     CheckAndCall(choices, bet_level, players_after);
                 }
 
-                // This chain runs regardless of the made-hand checks above; outside the RERAISE
+                // This chain runs regardless of the made-hand checks above; outside the Call
                 // case it always overwrites their choice.
-                if (choices[1] == Action.RERAISE) // Value Bettors on the turn
+                if (choices[1] == Action.Call) // Value Bettors on the turn
                 {
                     win_money = (_turn_sim / 100) * potsize / bet_cost[1];
 
@@ -261,7 +260,7 @@ namespace Holdem.Winner.Shared
             }
 
             // RIVER
-            if (stage == Stage.RIVER)
+            if (stage == Stage.River)
             {
                 Hand besthand = null;
                 // Set before EvalRiver so the evaluation uses the current count of callers.
@@ -271,7 +270,7 @@ namespace Holdem.Winner.Shared
                     hole[1], ref besthand, true, 90); 
 
                 // _river is on a 0 to 1 scale; below the lower threshold action stays 0, a fold.
-                if (choices[1] == Action.RERAISE) // Value Bettors
+                if (choices[1] == Action.Call) // Value Bettors
                 {
                     if (_river > 0.9)
                     {

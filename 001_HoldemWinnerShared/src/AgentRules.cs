@@ -61,11 +61,11 @@ namespace Holdem.Winner.Shared
             }
             bool    b = false;
 
-            if (con.Operator == Operators.Equal)
+            if (con.Operator == Operators.EQ)
             {
                 b = operand.Equals(prop.GetValue(val, null));
             }
-            else if (con.Operator == Operators.Greater)
+            else if (con.Operator == Operators.GT)
             {
                 // This holds when the property is below the operand. Both unboxing casts need
                 // boxed ints.
@@ -110,6 +110,11 @@ namespace Holdem.Winner.Shared
             {
                 _flop = new Flop(board[0], board[1], board[2], hole[0], hole[1]);
                 sources.Add(_flop);
+                _flop.RunSimulation(callers_before + players_after, ref _flop_sim);
+                _glob.Players = callers_before + players_after;
+                _flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
+                snap.Rank = (int)(_flop_curr * 100);
+                snap.Simul = (int)_flop_sim;
 
                 bool    bSkip = false;
                 foreach (BaseRule r in _myStrategy._flop)
@@ -142,6 +147,11 @@ namespace Holdem.Winner.Shared
             {
                 _turn = new Turn(board[0], board[1], board[2], board[3], hole[0], hole[1]);
                 sources.Add(_turn);
+                _turn.RunSimulation(callers_before + players_after, ref _turn_sim);
+                _glob.Players = callers_before + players_after;
+                _turn_curr = _glob.EvalTurn(board[0], board[1], board[2], board[3], hole[0], hole[1], 90);
+                snap.Rank = (int)(_turn_curr * 100);
+                snap.Simul = (int)_turn_sim;
 
                 bool bSkip = false;
                 foreach (BaseRule r in _myStrategy._turn)

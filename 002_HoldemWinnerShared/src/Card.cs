@@ -12,12 +12,6 @@ using System.Drawing;
 
 namespace Holdem.Winner.Shared
 {
-	public enum Values
-	{ Deuce, Three, Four, Five, Six, Seven, Eight, Nine, Ten, Jack, Queen, King, Ace, Nothing };
-
-	public enum Suits
-	{ Spade, Club, Diamond, Heart, NoSuit };
-
 	#region Card Class
 	public class Card
 	{
@@ -79,7 +73,8 @@ namespace Holdem.Winner.Shared
 		#region Basic Info
 		static public Card NoCard = new Card(Values.Nothing, Suits.NoSuit);
 		/// <summary>
-		/// This table is indexed by rank + 1, so rank -1 maps to "-1" and Nothing (13) maps to "?".
+		/// This table is indexed by rank + 1, so rank -1 maps to "-1". Nothing (-10) falls outside it,
+		/// which is why ToString prints any card of that rank as NA before reading the table.
 		/// </summary>
 		static public string[] NameToNumber = {"-1","2","3","4","5","6","7",
 			"8","9","T","J","Q","K","A","?"};

@@ -33,6 +33,23 @@ namespace Holdem.Winner.Shared
 		}
 
 		/// <summary>
+		/// Records one stronger hole-card combination: a count in _freq for each card's rank, and
+		/// an entry for its two ranks, whose DupCount rises when the same ranks come again in other
+		/// suits.
+		/// </summary>
+		public void AddPair(Card c1, Card c2) {
+			_freq[c1.ValueI]++;
+			_freq[c2.ValueI]++;
+			foreach (EntryPair ep in _entries) {
+				if (ep.Card1 == c1 && ep.Card2 == c2) {
+					ep.DupCount++;
+					return;
+				}
+			}
+			_entries.Add(new EntryPair(c1, c2));
+		}
+
+		/// <summary>
 		/// This function proccess the data collected in _freq and _entries
 		/// and outputs a list of strings with the highest optimizations
 		/// for this hole cards, that being:

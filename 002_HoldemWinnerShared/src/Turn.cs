@@ -201,6 +201,12 @@ namespace Holdem.Winner.Shared
 			return Values.Nothing;
 		}
 		
+		public override int SameSuit()
+		{
+			// All four board cards count.
+			return SameSuit(new Card[] {b1, b2, b3, b4});
+		}
+
 		public bool FourInARow() 	
 		{				
 			// b2, b3, b4 must run in sequence; then either b1 extends it on top, or b4 has value

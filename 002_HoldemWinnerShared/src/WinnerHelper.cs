@@ -74,8 +74,8 @@ namespace Holdem.Winner.Shared
 		public static Hand Straight(Card[] inp, bool[] eqs, int eqnum, ref bool found)
 		{
 			// Cards flagged in eqs are dropped and the rest are packed to the front, then padded
-			// with NoCard, whose rank 13 makes any window reaching it negative. The checks assume
-			// the cards are sorted by rank from high to low. For example, A K Q J T 5 2 with no
+			// with NoCard, whose rank Nothing (-10) makes any window reaching it wider than four. The
+			// checks assume the cards are sorted by rank from high to low. For example, A K Q J T 5 2 with no
 			// flags gives arr[0] − arr[4] = 12 − 8 = 4, a straight. The last test catches the
 			// wheel: an Ace first and a Five four places from the end.
 			Card[] arr = new Card[7];
@@ -97,6 +97,14 @@ namespace Holdem.Winner.Shared
 				return new Hand(arr[0],arr[pos-4], arr[pos-3], arr[pos-2], arr[pos-1]);
 			found = false;
 			return new Hand();
+		}
+
+		/// <summary>
+		/// The best five of seven cards, as Globals.BestOfSeven finds them.
+		/// </summary>
+		public static Hand BestOfSeven(Card[] cards)
+		{
+			return Globals.BestOfSeven(cards[0], cards[1], cards[2], cards[3], cards[4], cards[5], cards[6]);
 		}
 
 		public static Hand CreateWith(Card[] cards, int n1, int n2, int n3, int n4, int n5)

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Holdem.Winner.Shared;
-using Poker.Bots.Shared;
 
 namespace Holdem.Winner.Shared {
     /// <summary>

@@ -17,94 +17,94 @@ namespace Holdem.Winner.Shared
 		}
 		private void AddFlop()
 		{
-			_attributes.Add( new Attribute( Stage.FLOP, "Tripled", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.Flop, "Tripled", typeof(Flop),
 											 "TripledB",   typeof(bool),
 											 "bools", "",
 											 HighLevel.Board, " the board has tripled ", "", false ) );
-			_attributes.Add( new Attribute( Stage.FLOP, "Paired", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.Flop, "Paired", typeof(Flop),
 											 "PairedB",    typeof(bool),
 											 "bools", "",
 											 HighLevel.Board, " the board has paired ", "", false ) );
-			_attributes.Add( new Attribute( Stage.FLOP, "ThreeRow", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.Flop, "ThreeRow", typeof(Flop),
 											 "ThreeInARowB", typeof(bool),
 											 "bools", "",
 											 HighLevel.Board, " the board has three in a row ", "", false ) );
-			_attributes.Add(new Attribute(Stage.FLOP,"SameSuit",
+			_attributes.Add(new Attribute(Stage.Flop,"SameSuit",
 				typeof(Flop),"SameSuitI",typeof(int),
 				"num1-10","",
 				HighLevel.Board," Same suit "," Cards of the same suit are ", false));
-			_attributes.Add( new Attribute( Stage.FLOP, "TopPair", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.Flop, "TopPair", typeof(Flop),
 				"TopPairB",   typeof(bool),
 				"bools", "",
 				HighLevel.MyHand, " I have a top pair ","", false));
-			_attributes.Add(new Attribute(Stage.FLOP,"Trips",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.Flop,"Trips",typeof(Flop),
 				"TripsB",typeof(bool),
 				"bools","",
 				HighLevel.MyHand," I have trips ","", false));			
-			_attributes.Add(new Attribute(Stage.FLOP,
+			_attributes.Add(new Attribute(Stage.Flop,
 				"A set",typeof(Flop),"SetB",typeof(bool),
 				"bools","",
 				HighLevel.MyHand," I have a set "," the card is ",
 				typeof(Flop),"SetV","cards"));
-			_attributes.Add(new Attribute(Stage.FLOP,"TwoPairs",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.Flop,"TwoPairs",typeof(Flop),
 										  "TwoPairsB",typeof(bool),
 										  "bools","",HighLevel.MyHand,
 										  " I have a two pairs ","", false));
-			_attributes.Add(new Attribute(Stage.FLOP,"AnyPair",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.Flop,"AnyPair",typeof(Flop),
 				"AnyPairB",typeof(bool),
 				"bools","",HighLevel.MyHand,
 				" I have any pair ","", false));
-			_attributes.Add( new Attribute(Stage.FLOP,"Overcards",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"Overcards",typeof(Flop),
 											 "OvercardsI",typeof(int),
 											"num1-10","",
 											 HighLevel.MyHand, " my overcards are ","", false));
-			_attributes.Add( new Attribute(Stage.FLOP,"Straight",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"Straight",typeof(Flop),
 											 "Straight",typeof(bool),
 											 "bools", "",
 											 HighLevel.MyHand , " I have a straight ", "", false) );
-			_attributes.Add( new Attribute(Stage.FLOP,"Flush",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"Flush",typeof(Flop),
 											 "Flush",typeof(bool),
 											 "bools", "",
 											 HighLevel.MyHand , " I have a flush ", "", false) );
-			_attributes.Add( new Attribute(Stage.FLOP,"FullHouse",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"FullHouse",typeof(Flop),
 											 "FullHouse",typeof(bool),
 											 "bools", "",
 											 HighLevel.MyHand , " I have a full house ", "", false) );
-			_attributes.Add( new Attribute(Stage.FLOP,"FourKind",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"FourKind",typeof(Flop),
 											 "FourKind",typeof(bool),
 											 "bools", "",
 											 HighLevel.MyHand , " I have 4 of a kind ", "", false) );
-			_attributes.Add( new Attribute(Stage.FLOP,"StraightFlush",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.Flop,"StraightFlush",typeof(Flop),
 											 "StraightFlush",typeof(bool),
 											 "bools", "",
 											HighLevel.MyHand , " I have a straight flush ", "", false) );
-			_attributes.Add( new Attribute(Stage.FLOP, "PotSize",
+			_attributes.Add( new Attribute(Stage.Flop, "PotSize",
 											typeof(Snapshot),"PotSize",typeof(double),
 											"num1-100","",
 											HighLevel.Game, "Pot size ", " the pot size is ", false ) );
-			_attributes.Add( new Attribute(Stage.FLOP, "Position",
+			_attributes.Add( new Attribute(Stage.Flop, "Position",
 											typeof(Snapshot),"Position",typeof(double),
 											"num1-100","",
 											HighLevel.Game,"My position is "," my Position is ", false ) );
-			_attributes.Add(new Attribute(Stage.FLOP, "Rank", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Flop, "Rank", typeof(Snapshot),
 										  "Rank",typeof(double),"num1-100",
 										  "", HighLevel.Game," my current hand rank "," my current hand rank is ", false));
-			_attributes.Add(new Attribute(Stage.FLOP, "Simul", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Flop, "Simul", typeof(Snapshot),
 				"Simul",typeof(double),"num1-100","",
 				HighLevel.Game," my chance to win "," my chance to win is ", false));
-			_attributes.Add(new Attribute(Stage.FLOP, "CallersBefore", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Flop, "CallersBefore", typeof(Snapshot),
 				"CallersBefore",typeof(int),"num1-10",
 				"",HighLevel.Game,"Callers before me "," callers before me are ", false));
-			_attributes.Add(new Attribute(Stage.FLOP,"PlayersAfter",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Flop,"PlayersAfter",typeof(Snapshot),
 				"PlayersAfter",typeof(int),"num1-10",
 				"",HighLevel.Game,
 				"Players after me "," players after me are ", false));
-			_attributes.Add(new Attribute(Stage.FLOP,"Active",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Flop,"Active",typeof(Snapshot),
 				"Active",typeof(int),"num1-10",
 				"",HighLevel.Game,
 				"Total players in hand"," total players in hand are ", false));
 
-			_attributes.Add( new Attribute(Stage.FLOP, "BetLevel", typeof(Snapshot),
+			_attributes.Add( new Attribute(Stage.Flop, "BetLevel", typeof(Snapshot),
 											"BetLevel",typeof(int),"num1-10",
 											"", HighLevel.Game, "Bet level ",
 											" the current bet level is ", false ) );
@@ -112,188 +112,188 @@ namespace Holdem.Winner.Shared
 
 		private void AddTurn()
 		{
-			_attributes.Add( new Attribute( Stage.TURN, "Tripled", typeof(Turn),
+			_attributes.Add( new Attribute( Stage.Turn, "Tripled", typeof(Turn),
 											"TripledB",   typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has tripled ", "",false ) );
-			_attributes.Add( new Attribute( Stage.TURN, "Paired", typeof(Turn),
+			_attributes.Add( new Attribute( Stage.Turn, "Paired", typeof(Turn),
 											"PairedB",    typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has paired ", "",false  ) );
-			_attributes.Add( new Attribute( Stage.TURN, "ThreeRow", typeof(Turn),
+			_attributes.Add( new Attribute( Stage.Turn, "ThreeRow", typeof(Turn),
 											"ThreeInARowB", typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has three in a row ", "",false  ) );
-			_attributes.Add(new Attribute(Stage.TURN,"SameSuit",
+			_attributes.Add(new Attribute(Stage.Turn,"SameSuit",
 										   typeof(Turn),"SameSuitI",typeof(int),
 										   "num1-10","",
 										    HighLevel.Board," Same suit "," Cards of the same suit are ", false));
-			_attributes.Add( new Attribute( Stage.TURN, "TopPair", typeof(Turn),
+			_attributes.Add( new Attribute( Stage.Turn, "TopPair", typeof(Turn),
 											"TopPairB",   typeof(bool),
 											"bools", "",
 											HighLevel.MyHand, " I have a top pair ","",false  ));
-			_attributes.Add(new Attribute(Stage.TURN,"Trips",typeof(Turn),
+			_attributes.Add(new Attribute(Stage.Turn,"Trips",typeof(Turn),
 											"TripsB",typeof(bool),
 											"bools","",
 											HighLevel.MyHand," I have trips ","",false ));			
-			_attributes.Add(new Attribute(Stage.TURN,
+			_attributes.Add(new Attribute(Stage.Turn,
 											"A set",typeof(Turn),"SetB",typeof(bool),
 											"bools","",
 											HighLevel.MyHand," I have a set "," the card is ",
 											typeof(Turn),"SetV","cards"));
-			_attributes.Add(new Attribute(Stage.TURN,"TwoPairs",typeof(Turn),
+			_attributes.Add(new Attribute(Stage.Turn,"TwoPairs",typeof(Turn),
 										  	"TwoPairsB",typeof(bool),
 										  	"bools","",
 										   	HighLevel.MyHand," I have a two pairs ","",false ));
-			_attributes.Add(new Attribute(Stage.TURN,"AnyPair",typeof(Turn),
+			_attributes.Add(new Attribute(Stage.Turn,"AnyPair",typeof(Turn),
 											"AnyPairB",typeof(bool),
 											"bools","",
 											HighLevel.MyHand," I have any pair ","",false  ));
-			_attributes.Add( new Attribute(Stage.TURN,"Overcards",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"Overcards",typeof(Turn),
 												"OvercardsI",typeof(int),
 												"num1-10","",
 												 HighLevel.MyHand, " my overcards are ","", false));
-			_attributes.Add( new Attribute(Stage.TURN,"Straight",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"Straight",typeof(Turn),
 											"Straight",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a straight ", "",false  ) );
-			_attributes.Add( new Attribute(Stage.TURN,"Flush",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"Flush",typeof(Turn),
 											"Flush",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a flush ", "", false ) );
-			_attributes.Add( new Attribute(Stage.TURN,"FullHouse",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"FullHouse",typeof(Turn),
 											"FullHouse",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a full house ", "", false ) );
-			_attributes.Add( new Attribute(Stage.TURN,"FourKind",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"FourKind",typeof(Turn),
 											"FourKind",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have 4 of a kind ", "",false  ) );
-			_attributes.Add( new Attribute(Stage.TURN,"StraightFlush",typeof(Turn),
+			_attributes.Add( new Attribute(Stage.Turn,"StraightFlush",typeof(Turn),
 											"StraightFlush",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a straight flush ", "", false ) );
-			_attributes.Add( new Attribute(Stage.TURN, "PotSize",
+			_attributes.Add( new Attribute(Stage.Turn, "PotSize",
 											typeof(Snapshot),"PotSize",typeof(double),
 											"num1-100","",
 											HighLevel.Game, "Pot size ", " the pot size is ",false  ) );
-			_attributes.Add( new Attribute(Stage.TURN, "Position",
+			_attributes.Add( new Attribute(Stage.Turn, "Position",
 											typeof(Snapshot),"Position",typeof(double),
 											"num1-100","",
 											HighLevel.Game,"My position is "," my Position is ", false  ) );
-			_attributes.Add(new Attribute(Stage.TURN, "Rank", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Turn, "Rank", typeof(Snapshot),
 										   "Rank",typeof(double),"num1-100",
 										   "", HighLevel.Game," my current hand rank "," my current hand rank is ", false));
-			_attributes.Add(new Attribute(Stage.TURN, "Simul", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Turn, "Simul", typeof(Snapshot),
 											"Simul",typeof(double),"num1-100","",
 											HighLevel.Game," my chance to win "," my chance to win is ", false));
-			_attributes.Add(new Attribute(Stage.TURN, "CallersBefore", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Turn, "CallersBefore", typeof(Snapshot),
 											"CallersBefore",typeof(int),"num1-10",
 											"",HighLevel.Game,"Callers before me "," callers before me are ", false));
-			_attributes.Add(new Attribute(Stage.TURN,"PlayersAfter",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Turn,"PlayersAfter",typeof(Snapshot),
 											"PlayersAfter",typeof(int),"num1-10",
 											"",HighLevel.Game,
 				                            "Players after me "," players after me are ", false));
-			_attributes.Add(new Attribute(Stage.TURN,"Active",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.Turn,"Active",typeof(Snapshot),
 											"Active",typeof(int),"num1-10",
 											"",HighLevel.Game,
 											"Total players in hand"," total players in hand are ", false));
 
-			_attributes.Add( new Attribute(Stage.TURN, "BetLevel", typeof(Snapshot),
+			_attributes.Add( new Attribute(Stage.Turn, "BetLevel", typeof(Snapshot),
 											"BetLevel",typeof(int),"num1-10",
 											"", HighLevel.Game, "Bet level ",
 											" the current bet level is ", false ) );
 		}
 		private void AddRiver()
 		{
-			_attributes.Add( new Attribute( Stage.RIVER, "Tripled", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.River, "Tripled", typeof(Flop),
 											"TripledB",   typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has tripled ", "",false  ) );
-			_attributes.Add( new Attribute( Stage.RIVER, "Paired", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.River, "Paired", typeof(Flop),
 											"PairedB",    typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has paired ", "",false  ) );
-			_attributes.Add( new Attribute( Stage.RIVER, "ThreeRow", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.River, "ThreeRow", typeof(Flop),
 											"ThreeInARowB", typeof(bool),
 											"bools", "",
 											HighLevel.Board, " the board has three in a row ", "", false ) );
-			_attributes.Add(new Attribute(Stage.RIVER,"SameSuit",
+			_attributes.Add(new Attribute(Stage.River,"SameSuit",
 											typeof(Flop),"SameSuitI",typeof(int),
 											"num1-10","",
 											 HighLevel.Board," Same suit "," Cards of the same suit are ", false));
-			_attributes.Add( new Attribute( Stage.RIVER, "TopPair", typeof(Flop),
+			_attributes.Add( new Attribute( Stage.River, "TopPair", typeof(Flop),
 											"TopPairB",   typeof(bool),
 											"bools", "",
 											HighLevel.MyHand, " I have a top pair ","", false ));
-			_attributes.Add(new Attribute(Stage.RIVER,"Trips",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.River,"Trips",typeof(Flop),
 											"TripsB",typeof(bool),
 											"bools","",
 											HighLevel.MyHand," I have trips ", "", false));			
-			_attributes.Add(new Attribute(Stage.RIVER,
+			_attributes.Add(new Attribute(Stage.River,
 											"A set",typeof(Flop),"SetB",typeof(bool),
 											"bools","",
 											HighLevel.MyHand," I have a set "," the card is ",
 											typeof(Flop),"SetV","cards"));
-			_attributes.Add(new Attribute(Stage.RIVER,"TwoPairs",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.River,"TwoPairs",typeof(Flop),
 											"TwoPairsB",typeof(bool),
 											"bools","",HighLevel.MyHand,
 											" I have a two pairs ","", false ));
-			_attributes.Add(new Attribute(Stage.RIVER,"AnyPair",typeof(Flop),
+			_attributes.Add(new Attribute(Stage.River,"AnyPair",typeof(Flop),
 											"AnyPairB",typeof(bool),
 											"bools","",HighLevel.MyHand,
 											" I have any pair ","", false  ));
-			_attributes.Add( new Attribute(Stage.RIVER,"Overcards",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"Overcards",typeof(Flop),
 											"OvercardsI",typeof(int),
 											"num1-10","",
 											 HighLevel.MyHand, " my overcards are ","", false  ));
-			_attributes.Add( new Attribute(Stage.RIVER,"Straight",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"Straight",typeof(Flop),
 											"Straight",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a straight ", "", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER,"Flush",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"Flush",typeof(Flop),
 											"Flush",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a flush ", "", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER,"FullHouse",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"FullHouse",typeof(Flop),
 											"FullHouse",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a full house ", "", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER,"FourKind",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"FourKind",typeof(Flop),
 											"FourKind",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have 4 of a kind ", "", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER,"StraightFlush",typeof(Flop),
+			_attributes.Add( new Attribute(Stage.River,"StraightFlush",typeof(Flop),
 											"StraightFlush",typeof(bool),
 											"bools", "",
 											HighLevel.MyHand , " I have a straight flush ", "", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER, "PotSize",
+			_attributes.Add( new Attribute(Stage.River, "PotSize",
 											typeof(Snapshot),"PotSize",typeof(double),
 											"num1-100","",
 											HighLevel.Game, "Pot size ", " the pot size is ", false ) );
-			_attributes.Add( new Attribute(Stage.RIVER, "Position",
+			_attributes.Add( new Attribute(Stage.River, "Position",
 											typeof(Snapshot),"Position",typeof(double),
 											"num1-100","",
 											HighLevel.Game,"My position is "," my Position is ", false ) );
-			_attributes.Add(new Attribute(Stage.RIVER, "Rank", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.River, "Rank", typeof(Snapshot),
 				"Rank",typeof(double),"num1-100",
 				"", HighLevel.Game," my current hand rank "," my current hand rank is ", false));
-			_attributes.Add(new Attribute(Stage.RIVER, "Simul", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.River, "Simul", typeof(Snapshot),
 											"Simul",typeof(double),"num1-100","",
 											HighLevel.Game," my chance to win "," my chance to win is ", false));
-			_attributes.Add(new Attribute(Stage.RIVER, "CallersBefore", typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.River, "CallersBefore", typeof(Snapshot),
 				                            "CallersBefore",typeof(int),"num1-10",
 				                            "",HighLevel.Game,"Callers before me "," callers before me are ", false));
-			_attributes.Add(new Attribute(Stage.RIVER,"PlayersAfter",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.River,"PlayersAfter",typeof(Snapshot),
 											"PlayersAfter",typeof(int),"num1-10",
 											"",HighLevel.Game,
 											"Players after me "," players after me are ", false ));
-			_attributes.Add(new Attribute(Stage.RIVER,"Active",typeof(Snapshot),
+			_attributes.Add(new Attribute(Stage.River,"Active",typeof(Snapshot),
 											"Active",typeof(int),"num1-10",
 											"",HighLevel.Game,
 											"Total players in hand"," total players in hand are ", false  ));
 
-			_attributes.Add( new Attribute(Stage.RIVER, "BetLevel", typeof(Snapshot),
+			_attributes.Add( new Attribute(Stage.River, "BetLevel", typeof(Snapshot),
 											"BetLevel",typeof(int),"num1-10",
 											"", HighLevel.Game, "Bet level ",
 											" the current bet level is ", false ) );

@@ -43,20 +43,20 @@ namespace Holdem.Winner.Shared
 		public void AddRule( BaseRule br, Stage st )
 		{
 			
-			if (st == Stage.PREFLOP )
+			if (st == Stage.Preflop )
 			{
 				_preflop.Add( br );
 				return;
 			}
-			if ( st == Stage.FLOP )
+			if ( st == Stage.Flop )
 			{
 				_flop.Add( br );
 			}
-			else if ( st == Stage.TURN )
+			else if ( st == Stage.Turn )
 			{
 				_turn.Add( br );
 			}
-			else if ( st == Stage.RIVER )
+			else if ( st == Stage.River )
 			{
 				_river.Add( br );
 			}
@@ -64,13 +64,13 @@ namespace Holdem.Winner.Shared
 		public void RemoveRule( string name, Stage st )
 		{
 			ArrayList al = null;
-			if ( st == Stage.PREFLOP )
+			if ( st == Stage.Preflop )
 				al = _preflop;
-			else if ( st == Stage.FLOP )
+			else if ( st == Stage.Flop )
 				al = _flop;
-			else if ( st == Stage.TURN )
+			else if ( st == Stage.Turn )
 				al = _turn;
-			else if ( st == Stage.RIVER )
+			else if ( st == Stage.River )
 				al = _river;
 			BaseRule br = null;
 			foreach ( BaseRule copy in al )
