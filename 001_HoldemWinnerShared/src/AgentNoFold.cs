@@ -15,9 +15,8 @@ namespace Holdem.Winner.Shared {
 				double potsize, int position,
 				int callers_before, int players_after, string game_code, string history) {
 			// If check is available, check.
-			if (choices[0] == Action.Check) return choices[0];
-			// Anything else gets Call, whether or not choices holds it, so choices[0] is
-			// returned only when it is Check.
+			if (choices[1] == Action.Check) return choices[1];
+			// Otherwise there is a bet to face, and it calls.
 			return Action.Call;
 		}	// DecideReal()
 

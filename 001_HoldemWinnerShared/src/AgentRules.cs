@@ -67,9 +67,9 @@ namespace Holdem.Winner.Shared
             }
             else if (con.Operator == Operators.GT)
             {
-                // This holds when the property is below the operand. Both unboxing casts need
-                // boxed ints.
-                b = (int) operand > (int) prop.GetValue(val, null);
+                // This holds when the property is above the operand, as "BetLevel GT 2" reads.
+                // Both unboxing casts need boxed ints.
+                b = (int) prop.GetValue(val, null) > (int) operand;
             }
 
             // Attached conditions are checked only after this one holds, so a chain acts as a

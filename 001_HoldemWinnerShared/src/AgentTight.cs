@@ -116,8 +116,8 @@ namespace Holdem.Winner.Shared
 				choice_index = 1;
 			}
 
-			// don't raise unless we are calling
-			if( choice_index == 0 && choices[1] == Action.Call )
+			// never fold when a check is free
+			if( choice_index == 0 && choices[1] == Action.Check )
 			{
 				choice_index = 1;
 			}

@@ -507,10 +507,10 @@ namespace Holdem.Winner.Shared
 
 
 		public double HighCardQ() {
-			double aux = 0;
+			double aux = HC_VALUE;
 			
-			// All five ranks become kickers, most significant first; HC_VALUE is not added, so
-			// high-card scores stay below 100.
+			// All five ranks become kickers, most significant first, on top of HC_VALUE, so
+			// high-card scores fill the band from 4096 like every other category's.
 			aux += kicker_value(cards[0].ValueI, cards[1].ValueI, cards[2].ValueI, 
 				cards[3].ValueI , cards[4].ValueI );
 

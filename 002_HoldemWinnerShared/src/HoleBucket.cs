@@ -70,13 +70,11 @@ namespace Holdem.Winner.Shared
 					Card c = new Card(i, 1);
 					s = string.Format("Any One {0} ({1})", c.AsNum(), _freq[i]);
 					al.Add(s);
+					// The line covers every entry holding this rank, so those entries are dropped.
 					for (int j=0; j < _entries.Count; j++) {
-						int t = j;
-						if (j+1 < _entries.Count ) {
-							EntryPair temp = _entries[j+1] as EntryPair;
-							if (temp.Card1.ValueI == i || temp.Card2.ValueI == i)
-								(_entries[t] as EntryPair).Included = false;
-						}
+						EntryPair temp = _entries[j] as EntryPair;
+						if (temp.Card1.ValueI == i || temp.Card2.ValueI == i)
+							temp.Included = false;
 					}
 				}
 			}

@@ -175,7 +175,7 @@ namespace Holdem.Winner.Shared
 			}
 		}
 		#region Helper_Functions
-		public virtual   	bool TwoPairs()	
+		public override   	bool TwoPairs()	
 		{
 			// Each hole card, independently, must compare equal to at least one of the four board
 			// cards.
@@ -187,7 +187,7 @@ namespace Holdem.Winner.Shared
 			return false;
 		}
 		
-		public virtual  Values Set() 
+		public override  Values Set() 
 		{
 			// Needs a pocket pair and h1 matching a board card; returns that card's Value, else
 			// Nothing.
@@ -244,7 +244,7 @@ namespace Holdem.Winner.Shared
 		}
 
 
-		public virtual  Values IsPaired() 
+		public override  Values IsPaired() 
 		{
 			// A tripled board reports no pair; otherwise the first equal neighbour from the top
 			// wins, so with two board pairs the higher one is returned.
@@ -268,7 +268,7 @@ namespace Holdem.Winner.Shared
 		}
 
 
-		public virtual  Values IsTripled() 
+		public override  Values IsTripled() 
 		{
 			// Equal ranks sit next to each other on the sorted board, so trips must fill b1..b3 or
 			// b2..b4.
@@ -418,7 +418,7 @@ namespace Holdem.Winner.Shared
 		}
 
 
-		public virtual string RunSmartSimulation(System.Collections.ArrayList players,
+		public override string RunSmartSimulation(System.Collections.ArrayList players,
 			out double potwin) 
 		{
 			Card card1;
