@@ -263,11 +263,12 @@ namespace Holdem.Winner.Shared
 				aux += FH_VALUE;
 				// eqs[1] false means the pair is on top and the trips below (O O X X X); otherwise
 				// the trips are on top (X X X O O), and cards[2] is in the trips either way. E.g.
-				// trips index 11 over pair index 2 add 60*11 + 6*2 = 672.
+				// trips index 11 over pair index 2 add 60*11 + 4*2 = 668; at 4 per index even an ace
+				// pair (48) stays below one step of the trips.
 				if (eqs[1]==false)
-					aux += 60 * cards[2].ValueI + 6 * cards[1].ValueI;
+					aux += 60 * cards[2].ValueI + 4 * cards[1].ValueI;
 				else
-					aux += 60 * cards[2].ValueI + 6 * cards[3].ValueI;
+					aux += 60 * cards[2].ValueI + 4 * cards[3].ValueI;
 			} 
 
 			return aux;
@@ -414,30 +415,30 @@ namespace Holdem.Winner.Shared
 			double aux=0;
 			
 			// Three distinct ranks also fits three of a kind, so only the ThreeKind-first order in
-			// Value keeps trips out of this band. The high pair counts 60 per index, the low pair
-			// 6, and the single card is added as is: pairs 9 and 4 with kicker 12 give TP_VALUE +
-			// 540 + 24 + 12.
+			// Value keeps trips out of this band. The high pair counts 169 per index, the low pair
+			// 13, and the single card is added as is, so each outweighs everything after it: pairs
+			// 9 and 4 with kicker 12 give TP_VALUE + 1521 + 52 + 12.
 			if (Distinct() == 3) {
 				aux += TP_VALUE;
 
 				/* O O X X _ */
 				if (eqs[0] && eqs[2]) {
-					aux += 60 * cards[0].ValueI + 
-						   6 * cards[2].ValueI;
+					aux += 169 * cards[0].ValueI + 
+						   13 * cards[2].ValueI;
 					aux += cards[4].ValueI;
 				}
 
 				/* O O _ X X */
 				if (eqs[0] && eqs[3]) {
-					aux += 60 * cards[0].ValueI + 
-						   6 * cards[4].ValueI;
+					aux += 169 * cards[0].ValueI + 
+						   13 * cards[4].ValueI;
 					aux += cards[2].ValueI;
 				}
 
 				/* _ O O X X */
 				if (eqs[1] && eqs[3]) {
-					aux += 60 * cards[1].ValueI + 
-						   6 * cards[3].ValueI;
+					aux += 169 * cards[1].ValueI + 
+						   13 * cards[3].ValueI;
 					aux += cards[0].ValueI;
 				}
 			}
