@@ -1,0 +1,119 @@
+using System.Linq;
+using Xunit;
+using static Holdem.Winner.Shared.Tests.Helpers;
+
+namespace Holdem.Winner.Shared.Tests
+{
+    /// <summary>The rule-based player and its strategy model.</summary>
+    public class StrategyTests
+    {
+        static readonly Action[] FacingBet = { Action.Fold, Action.Call, Action.Raise };
+
+        static BaseRule Rule(Stage stage, string name, DecType decision, params Condition[] conditions)
+        {
+            var rule = new BaseRule(stage) { Name = name, Description = name, Dec = new Decision((int)decision) };
+            foreach (Condition c in conditions) rule.AddCondition(c);
+            return rule;
+        }
+
+        /// <summary>A condition on the named attribute of the turn, as the rule editor offers them.</summary>
+        static Condition When(string attribute, Operators op, string operand)
+        {
+            Attribute a = new Domain().Attributes.Cast<Attribute>().First(x => x.Phase == Stage.Turn && x.Name == attribute);
+            return new Condition(a, op, operand);
+        }
+
+        [Fact]
+        public void RulesPlayerFiresTheFirstMatchingRuleOfItsSavedStrategy()
+        {
+            FreshPath();
+            var strategy = new Strategy("rules");
+            strategy.AddRule(Rule(Stage.Turn, "flush", DecType.RaiseAndReraise, When("Flush", Operators.EQ, "true")), Stage.Turn);
+            // A set of nines, attached to "I have a set", as the editor expands it.
+            Condition set = When("A set", Operators.EQ, "true");
+            set.AddAttachment(new Condition(new Attribute(Stage.Turn, "A set", typeof(Turn), "SetV", typeof(Values),
+                "cards", "", HighLevel.MyHand, "", "", false), Operators.EQ, "9"));
+            strategy.AddRule(Rule(Stage.Turn, "nines", DecType.Slowplay, set, When("Rank", Operators.GT, "50")), Stage.Turn);
+            strategy.AddRule(Rule(Stage.Turn, "any", DecType.RaiseAndReraise), Stage.Turn);
+            strategy.Save();
+
+            var agent = new AgentRules("rules", 100);
+            Card[] hole = Cards("9s 9d");
+            Card[] board = Cards("9h Kc 4d 2s");
+            var fired = CloseModal();
+            Assert.Equal(Action.Call, agent.DecideReal(FacingBet, Stage.Turn, hole, board, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(1, fired[0]);
+
+            // Nines of another rank fall through to the last rule; a flop or river with no rule folds.
+            CloseModal();
+            Assert.Equal(Action.Raise, agent.DecideReal(FacingBet, Stage.Turn, Cards("8s 8d"), Cards("8h Kc 4d 2s"), 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Flop, hole, board, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Preflop, hole, null, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+        }
+
+        [Fact]
+        public void DomainNamesOnlyPropertiesItsObjectsHave()
+        {
+            var attributes = new Domain().Attributes.Cast<Attribute>().ToList();
+            foreach (Stage stage in new[] { Stage.Flop, Stage.Turn, Stage.River })
+                Assert.Equal(23, attributes.Count(a => a.Phase == stage));
+            foreach (Attribute a in attributes)
+            {
+                Assert.True(a.ObjectType.GetProperty(a.PropertyName) != null, a.Name);
+                Assert.True(a.ObjectType2 == null || a.ObjectType2.GetProperty(a.PropertyName2) != null, a.Name);
+            }
+            Assert.Null(new Domain().GetAttribute("Nonesuch"));
+
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Domain.GenerateStrings("num1-5"));
+            Assert.Equal(new[] { "true", "false" }, Domain.GenerateStrings("bools"));
+            string[] cards = Domain.GenerateStrings("cards");
+            Assert.Equal(14, cards.Length);
+            Assert.Equal("K", cards[1]);
+            Assert.Null(Domain.GenerateStrings("other"));
+        }
+
+        [Fact]
+        public void StrategyKeepsRulesPerStageAndSurvivesSaveAndLoad()
+        {
+            FreshPath();
+            var strategy = new Strategy("kept");
+            strategy.AddRule(Rule(Stage.Preflop, "p", DecType.CheckAndCall), Stage.Preflop);
+            strategy.AddRule(Rule(Stage.Flop, "f1", DecType.LeadTwo, When("Paired", Operators.EQ, "true")), Stage.Flop);
+            strategy.AddRule(Rule(Stage.Flop, "f2", DecType.CheckAndFold), Stage.Flop);
+            strategy.AddRule(Rule(Stage.River, "r", DecType.Slowplay), Stage.River);
+            strategy.RemoveRule("f2", Stage.Flop);
+            Assert.Equal(new[] { "f1" }, strategy.GetList(1).Cast<BaseRule>().Select(r => r.Name));
+            Assert.Empty(strategy.GetList(2));
+            strategy.Save();
+
+            Strategy loaded = Strategy.Load("kept");
+            Assert.Equal("p", ((BaseRule)loaded.GetList(0)[0]).Name);
+            Assert.Equal("r", ((BaseRule)loaded.GetList(3)[0]).Name);
+            var flop = (BaseRule)loaded.GetList(1).Cast<BaseRule>().Single();
+            Assert.Equal("Lead Two Bets (Always)", flop.Dec.ToString());
+            Assert.Equal("PairedB", ((Condition)flop.Conditions[0]).Attr.PropertyName);
+            Assert.Empty(Strategy.Load("missing").GetList(1));
+        }
+
+        [Fact]
+        public void DecisionDescribesItselfAndPicksFromTheChoices()
+        {
+            Action[] noBet = { Action.Fold, Action.Check, Action.Bet };
+            Assert.Equal("Check and Fold (70% of the time) Check and Call (30% of the time)",
+                new Decision((int)DecType.CheckAndFold, 70, (int)DecType.CheckAndCall, 30).ToString());
+
+            Assert.Equal(Action.Fold, new Decision((int)DecType.CheckAndFold).Execute(FacingBet, 1));
+            Assert.Equal(Action.Check, new Decision((int)DecType.CheckAndFold).Execute(noBet, 1));
+            Assert.Equal(Action.Call, new Decision((int)DecType.CheckAndCall).Execute(FacingBet, 1));
+            Assert.Equal(Action.Fold, new Decision((int)DecType.CheckAndCall).Execute(FacingBet, 2));
+            Assert.Equal(Action.Call, new Decision((int)DecType.LeadTwo).Execute(FacingBet, 2));
+            Assert.Equal(Action.Fold, new Decision((int)DecType.LeadTwo).Execute(FacingBet, 3));
+            Assert.Equal(Action.Bet, new Decision((int)DecType.LeadOne).Execute(noBet, 1));
+            Assert.Equal(Action.Raise, new Decision((int)DecType.RaiseAndReraise).Execute(FacingBet, 4));
+            Assert.Equal(Action.Check, new Decision((int)DecType.CheckRaise).Execute(noBet, 1));
+            Assert.Equal(Action.Fold, new Decision((int)DecType.None).Execute(noBet, 1));
+            // The second decision's share of the time: always, at 100.
+            Assert.Equal(Action.Bet, new Decision((int)DecType.CheckAndFold, 0, (int)DecType.LeadOne, 100).Execute(noBet, 1));
+        }
+    }
+}
