@@ -44,6 +44,7 @@ namespace Holdem.Winner.Shared
 			{
 				val = Values.Nothing;
 				suit = Suits.NoSuit;
+				key = 100 * (ValueI+1) + SuitI;
 				return;
 			}
 
@@ -67,6 +68,8 @@ namespace Holdem.Winner.Shared
 				suit = Suits.Diamond;
 			else
 				suit = Suits.NoSuit;
+			// The same key as the other constructors give, so equal cards hash alike.
+			key = 100 * (ValueI+1) + SuitI;
 		}
 		#endregion
 
