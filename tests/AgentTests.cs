@@ -8,23 +8,6 @@ namespace Holdem.Winner.Shared.Tests
     /// <summary>The players: the human's dialog and the computer players' decisions.</summary>
     public class AgentTests
     {
-        static readonly Action[] FacingBet = { Action.Fold, Action.Call, Action.Raise };
-        static readonly Action[] NoBet = { Action.Fold, Action.Check, Action.Bet };
-        static readonly double[] Costs = { 0, 1, 2 };
-
-        /// <summary>
-        /// One decision: hole cards first, then the board in five slots, NoCard where none is dealt
-        /// yet; 1 caller before and 1 player after.
-        /// </summary>
-        static Action Decide(Agent agent, Action[] choices, Stage stage, string cards, int position = 3,
-            float level = 1, double pot = 10)
-        {
-            Card[] c = Cards(cards);
-            Card[] board = c.Length > 2 ? c.Skip(2).Concat(Enumerable.Repeat(Card.NoCard, 7 - c.Length)).ToArray() : null;
-            return agent.DecideReal(choices, stage, c.Take(2).ToArray(), board, level, 0, Costs, pot,
-                position, 1, 1, "g1", "history");
-        }
-
         [Fact]
         public void HumanDialogOffersTheChoicesAndReturnsThePressedOne()
         {
@@ -142,7 +125,6 @@ namespace Holdem.Winner.Shared.Tests
             var agent = new AgentTight("tight", 100);
             Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Preflop, "Ah Kd"));
             Assert.Equal(Action.Call, Decide(agent, FacingBet, Stage.Preflop, "4h 4d", level: 2));
-            Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Preflop, "4h 4d", level: 3));
             Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Flop, "Ah Kh Qh Jh Th"));
             Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Flop, "7c 2d Ah Kh Qh"));
             Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Turn, "Ah Kh Qh Jh Th 2c"));

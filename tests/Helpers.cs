@@ -11,6 +11,25 @@ namespace Holdem.Winner.Shared.Tests
 {
     static class Helpers
     {
+        /// <summary>The choices with a bet to face, and with none: fold, then call or check, then raise or bet.</summary>
+        public static readonly Action[] FacingBet = { Action.Fold, Action.Call, Action.Raise };
+        public static readonly Action[] NoBet = { Action.Fold, Action.Check, Action.Bet };
+
+        public static readonly double[] Costs = { 0, 1, 2 };
+
+        /// <summary>
+        /// One decision: hole cards first, then the board in five slots, NoCard where none is dealt
+        /// yet; 1 caller before and 1 player after.
+        /// </summary>
+        public static Action Decide(Agent agent, Action[] choices, Stage stage, string cards, int position = 3,
+            float level = 1, double pot = 10)
+        {
+            Card[] c = Cards(cards);
+            Card[] board = c.Length > 2 ? c.Skip(2).Concat(Enumerable.Repeat(Card.NoCard, 7 - c.Length)).ToArray() : null;
+            return agent.DecideReal(choices, stage, c.Take(2).ToArray(), board, level, 0, Costs, pot,
+                position, 1, 1, "g1", "history");
+        }
+
         /// <summary>Cards from text such as "Ah Kh".</summary>
         public static Card[] Cards(string text)
         {

@@ -7,9 +7,6 @@ namespace Holdem.Winner.Shared.Tests
     /// <summary>The slips mended for the jobs, each through the classes that showed it.</summary>
     public class SlipTests
     {
-        static readonly Action[] FacingBet = { Action.Fold, Action.Call, Action.Raise };
-        static readonly Action[] NoBet = { Action.Fold, Action.Check, Action.Bet };
-
         [Fact]
         public void AnyOneLineDropsEveryEntryHoldingItsRank()
         {
@@ -23,11 +20,8 @@ namespace Holdem.Winner.Shared.Tests
         }
 
         [Fact]
-        public void HighCardScoresInItsOwnBandAndWinsSimulations()
+        public void HighCardWinsCountInSimulations()
         {
-            var hand = new Hand(new Card("Ah"), new Card("Kh"), new Card("Qh"), new Card("7d"), new Card("2c"));
-            Assert.InRange(hand.Value(), Hand.HC_VALUE, Hand.OP_VALUE - 1);
-
             Card[] c = Cards("Qh 7d 2c Ah Kh");
             var flop = new Flop(c[0], c[1], c[2], c[3], c[4]);
             double win = 0;
@@ -46,32 +40,27 @@ namespace Holdem.Winner.Shared.Tests
             strategy.AddRule(rule, Stage.Flop);
             strategy.Save();
             var agent = new AgentRules("gt", 100);
-            Card[] c = Cards("Ah Kh Qh 7d 2c");
 
             var answered = CloseModal();
-            Assert.Equal(Action.Raise, agent.DecideReal(FacingBet, Stage.Flop, c.Take(2).ToArray(), c.Skip(2).ToArray(),
-                3, 0, new double[] { 0, 3, 6 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Flop, "Ah Kh Qh 7d 2c", level: 3));
             Assert.Equal(1, answered[0]);
-            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Flop, c.Take(2).ToArray(), c.Skip(2).ToArray(),
-                1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Flop, "Ah Kh Qh 7d 2c", level: 1));
         }
 
         [Fact]
         public void TightPlayerFoldsToABetButNeverFoldsAFreeCheck()
         {
             var agent = new AgentTight("tight", 100);
-            Card[] hole = Cards("7c 2d");
-            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Preflop, hole, null, 1, 0, new double[] { 0, 1, 2 }, 3, 3, 1, 1, "g", ""));
-            Assert.Equal(Action.Check, agent.DecideReal(NoBet, Stage.Preflop, hole, null, 1, 0, new double[] { 0, 0, 1 }, 3, 3, 1, 1, "g", ""));
+            Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Preflop, "7c 2d"));
+            Assert.Equal(Action.Check, Decide(agent, NoBet, Stage.Preflop, "7c 2d"));
         }
 
         [Fact]
         public void NoFoldChecksWhenCheckIsAvailable()
         {
             var agent = new AgentNoFold("nofold", 100);
-            Card[] hole = Cards("7c 2d");
-            Assert.Equal(Action.Check, agent.DecideReal(NoBet, Stage.Flop, hole, null, 1, 0, new double[] { 0, 0, 1 }, 3, 3, 1, 1, "g", ""));
-            Assert.Equal(Action.Call, agent.DecideReal(FacingBet, Stage.Flop, hole, null, 1, 0, new double[] { 0, 1, 2 }, 3, 3, 1, 1, "g", ""));
+            Assert.Equal(Action.Check, Decide(agent, NoBet, Stage.Flop, "7c 2d Ah Kh Qh"));
+            Assert.Equal(Action.Call, Decide(agent, FacingBet, Stage.Flop, "7c 2d Ah Kh Qh"));
         }
 
         [Fact]

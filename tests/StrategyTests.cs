@@ -7,8 +7,6 @@ namespace Holdem.Winner.Shared.Tests
     /// <summary>The rule-based player and its strategy model.</summary>
     public class StrategyTests
     {
-        static readonly Action[] FacingBet = { Action.Fold, Action.Call, Action.Raise };
-
         static BaseRule Rule(Stage stage, string name, DecType decision, params Condition[] conditions)
         {
             var rule = new BaseRule(stage) { Name = name, Description = name, Dec = new Decision((int)decision) };
@@ -38,17 +36,16 @@ namespace Holdem.Winner.Shared.Tests
             strategy.Save();
 
             var agent = new AgentRules("rules", 100);
-            Card[] hole = Cards("9s 9d");
-            Card[] board = Cards("9h Kc 4d 2s");
             var fired = CloseModal();
-            Assert.Equal(Action.Call, agent.DecideReal(FacingBet, Stage.Turn, hole, board, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Call, Decide(agent, FacingBet, Stage.Turn, "9s 9d 9h Kc 4d 2s"));
             Assert.Equal(1, fired[0]);
 
-            // Nines of another rank fall through to the last rule; a flop or river with no rule folds.
+            // A set of another rank falls through to the last rule; a flop with no rules, and the
+            // preflop, fold.
             CloseModal();
-            Assert.Equal(Action.Raise, agent.DecideReal(FacingBet, Stage.Turn, Cards("8s 8d"), Cards("8h Kc 4d 2s"), 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
-            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Flop, hole, board, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
-            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.Preflop, hole, null, 1, 0, new double[] { 0, 1, 2 }, 10, 3, 1, 1, "g1", ""));
+            Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Turn, "8s 8d 8h Kc 4d 2s"));
+            Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Flop, "9s 9d 9h Kc 4d"));
+            Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Preflop, "9s 9d"));
         }
 
         [Fact]
@@ -98,22 +95,21 @@ namespace Holdem.Winner.Shared.Tests
         [Fact]
         public void DecisionDescribesItselfAndPicksFromTheChoices()
         {
-            Action[] noBet = { Action.Fold, Action.Check, Action.Bet };
             Assert.Equal("Check and Fold (70% of the time) Check and Call (30% of the time)",
                 new Decision((int)DecType.CheckAndFold, 70, (int)DecType.CheckAndCall, 30).ToString());
 
             Assert.Equal(Action.Fold, new Decision((int)DecType.CheckAndFold).Execute(FacingBet, 1));
-            Assert.Equal(Action.Check, new Decision((int)DecType.CheckAndFold).Execute(noBet, 1));
+            Assert.Equal(Action.Check, new Decision((int)DecType.CheckAndFold).Execute(NoBet, 1));
             Assert.Equal(Action.Call, new Decision((int)DecType.CheckAndCall).Execute(FacingBet, 1));
             Assert.Equal(Action.Fold, new Decision((int)DecType.CheckAndCall).Execute(FacingBet, 2));
             Assert.Equal(Action.Call, new Decision((int)DecType.LeadTwo).Execute(FacingBet, 2));
             Assert.Equal(Action.Fold, new Decision((int)DecType.LeadTwo).Execute(FacingBet, 3));
-            Assert.Equal(Action.Bet, new Decision((int)DecType.LeadOne).Execute(noBet, 1));
+            Assert.Equal(Action.Bet, new Decision((int)DecType.LeadOne).Execute(NoBet, 1));
             Assert.Equal(Action.Raise, new Decision((int)DecType.RaiseAndReraise).Execute(FacingBet, 4));
-            Assert.Equal(Action.Check, new Decision((int)DecType.CheckRaise).Execute(noBet, 1));
-            Assert.Equal(Action.Fold, new Decision((int)DecType.None).Execute(noBet, 1));
+            Assert.Equal(Action.Check, new Decision((int)DecType.CheckRaise).Execute(NoBet, 1));
+            Assert.Equal(Action.Fold, new Decision((int)DecType.None).Execute(NoBet, 1));
             // The second decision's share of the time: always, at 100.
-            Assert.Equal(Action.Bet, new Decision((int)DecType.CheckAndFold, 0, (int)DecType.LeadOne, 100).Execute(noBet, 1));
+            Assert.Equal(Action.Bet, new Decision((int)DecType.CheckAndFold, 0, (int)DecType.LeadOne, 100).Execute(NoBet, 1));
         }
     }
 }
