@@ -74,8 +74,8 @@ namespace Holdem.Winner.Shared
 		public static Hand Straight(Card[] inp, bool[] eqs, int eqnum, ref bool found)
 		{
 			// Cards flagged in eqs are dropped and the rest are packed to the front, then padded
-			// with NoCard, whose rank Nothing (-10) makes any window reaching it wider than four. The
-			// checks assume the cards are sorted by rank from high to low. For example, A K Q J T 5 2 with no
+			// with NoCard, whose rank -10 makes any window reaching it wider than 4. The checks assume
+			// the cards are sorted by rank from high to low. For example, A K Q J T 5 2 with no
 			// flags gives arr[0] − arr[4] = 12 − 8 = 4, a straight. The last test catches the
 			// wheel: an Ace first and a Five four places from the end.
 			Card[] arr = new Card[7];
