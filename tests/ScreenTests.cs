@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Holdem.Winner.Shared.Tests
@@ -13,6 +14,29 @@ namespace Holdem.Winner.Shared.Tests
             for (int i = 0; i < 625; i++)
                 bitmap.SetPixel(i % 25, i / 25, i < white ? Color.FromArgb(241, 250, 255) : Color.Black);
             return bitmap;
+        }
+
+        [Fact]
+        public void CaptureWindowReadsWhatAShownFormShows()
+        {
+            Color red = Color.FromArgb(200, 30, 60);
+            using (var form = new Form { BackColor = Color.White, ClientSize = new Size(100, 50) })
+            {
+                form.Controls.Add(new Panel { BackColor = red, Bounds = new Rectangle(50, 0, 50, 50) });
+                form.Show();
+                form.Refresh();
+                Application.DoEvents();
+
+                Bitmap white = Vision.CaptureWindow(form.Handle, 10, 10, 25, 25);
+                Bitmap coloured = Vision.CaptureWindow(form.Handle, 60, 10, 25, 25);
+
+                Assert.Equal(red.ToArgb(), coloured.GetPixel(12, 12).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), white.GetPixel(12, 12).ToArgb());
+                Assert.False(Vision.IsBackground(white));
+                Assert.True(Vision.IsBackground(coloured));
+                Assert.True(Vision.EqualBitmaps(white, Vision.CaptureWindow(form.Handle, 20, 20, 25, 25)));
+                Assert.False(Vision.EqualBitmaps(coloured, white));
+            }
         }
 
         [Fact]
