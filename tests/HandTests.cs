@@ -74,5 +74,17 @@ namespace Holdem.Winner.Shared.Tests
             Assert.False(found);
             Assert.Equal("Two Pairs, Kings and Fives", ExtendedHand.CreateWith(Cards("Kh Kd 5c 5s 2h 3d 4c"), 0, 1, 2, 3, 6).Description);
         }
+
+        [Fact]
+        public void BestOfSevenLockedKeepsTheBestSubsetWithTheSeventhCard()
+        {
+            Card[] c = Cards("Ah Ad Ac 2s 7d 9c As");
+            Hand bestSix = Globals.BestOfSix(c[0], c[1], c[2], c[3], c[4], c[5]);
+
+            Hand best = new Globals().BestOfSevenLocked(c[0], c[1], c[2], c[3], c[4], c[5], c[6], bestSix);
+
+            Assert.Equal("Four of a Kind, Aces", best.Description);
+            Assert.Equal("Three of a Kind, Aces", bestSix.Description);
+        }
     }
 }

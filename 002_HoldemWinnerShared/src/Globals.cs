@@ -1020,71 +1020,72 @@ namespace Holdem.Winner.Shared
 			Hand best = new Hand();
 			Hand compare = new Hand();
 
-			best = best_six;			
+			// best takes best_six's and compare's cards rather than their references, as in BestOfSeven.
+			best.Set(best_six.Cards[0],best_six.Cards[1],best_six.Cards[2],best_six.Cards[3],best_six.Cards[4]);
 			compare.Set(c1,c2,c3,c4,c7);
 			
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 			
 			compare.Set(c1,c2,c3,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 			
 			compare.Set(c1,c2,c3,c5,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 			
 			compare.Set(c1,c2,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c2,c4,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c2,c4,c5,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c4,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c3,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c3,c4,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c1,c3,c4,c5,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c3,c4,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c2,c4,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c2,c3,c5,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c2,c3,c4,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c2,c3,c4,c6,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			compare.Set(c2,c3,c4,c5,c7);
 			if (compare > best)
-				best = compare;
+				best.Set(compare.Cards[0],compare.Cards[1],compare.Cards[2],compare.Cards[3],compare.Cards[4]);
 
 			return best;			
 		}
