@@ -49,6 +49,22 @@ namespace Holdem.Winner.Shared.Tests
         }
 
         [Fact]
+        public void ARuleOnTheTenTheDomainOffersFiresForASetOfTens()
+        {
+            FreshPath();
+            var strategy = new Strategy("tens");
+            Condition set = new Condition(new Domain().GetAttribute("A set"), Operators.EQ, "true");
+            set.AddAttachment(new Condition(new Attribute(Stage.Flop, "A set", typeof(Flop), "SetV", typeof(Values),
+                "cards", "", HighLevel.MyHand, "", "", false), Operators.EQ, Domain.GenerateStrings("cards")[4]));
+            strategy.AddRule(Rule(Stage.Flop, "tens", DecType.Slowplay, set), Stage.Flop);
+            strategy.Save();
+
+            var fired = CloseModal();
+            Assert.Equal(Action.Call, Decide(new AgentRules("tens", 100), FacingBet, Stage.Flop, "Tc Td Ts 8h 3c"));
+            Assert.Equal(1, fired[0]);
+        }
+
+        [Fact]
         public void DomainNamesOnlyPropertiesItsObjectsHave()
         {
             var attributes = new Domain().Attributes.Cast<Attribute>().ToList();

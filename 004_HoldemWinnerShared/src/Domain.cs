@@ -325,7 +325,7 @@ namespace Holdem.Winner.Shared
 				ss[1] = "K";
 				ss[2] = "Q";
 				ss[3] = "J";
-				ss[4] = "10";
+				ss[4] = "T";
 				ss[5] = "9";
 				ss[6] = "8";
 				ss[7] = "7";
