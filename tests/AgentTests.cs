@@ -96,6 +96,19 @@ namespace Holdem.Winner.Shared.Tests
         }
 
         [Fact]
+        public void OddsPlayerListsEachFlopsOwnBetterHands()
+        {
+            var agent = new AgentOdds("odds", 100, false);
+            foreach (Stage stage in new[] { Stage.Preflop, Stage.Flop, Stage.Turn, Stage.River })
+                agent.CalcOdds(stage, Cards("Kc Qc"), Cards("Kd 9h 4s 2c 7d"), 1, 0, 4);
+            Assert.Equal("All AA(6)", agent.BetterHands[0]);
+
+            agent.CalcOdds(Stage.Preflop, Cards("7h 7s"), null, 1, 0, 4);
+            agent.CalcOdds(Stage.Flop, Cards("7h 7s"), Cards("As Ks Qs"), 1, 0, 4);
+            Assert.Equal(new[] { "All 99(6)", "9s8s" }, agent.BetterHands.Cast<string>().Take(2));
+        }
+
+        [Fact]
         public void PowerPlayerDecidesByStreetAndLogsEachDecision()
         {
             string path = FreshPath();

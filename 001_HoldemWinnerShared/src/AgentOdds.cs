@@ -193,6 +193,7 @@ namespace Holdem.Winner.Shared {
 					_flop.RunSimulation(callers_before + players_after, ref _flop_sim);
 					_glob.Players = _flop_players;
 					_flop_curr = _glob.EvalFlop(board[0], board[1], board[2], hole[0], hole[1], 90);
+					BetterHands = _glob.better_hands.Process();
 				}
 			}
 			else if (stage == Stage.Turn) {
