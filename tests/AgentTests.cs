@@ -129,7 +129,7 @@ namespace Holdem.Winner.Shared.Tests
             Assert.Equal(7, lines.Length);
             Assert.StartsWith("g1, ", lines[0]);
             Assert.EndsWith(", Raise, 2, 98", lines[0]);
-            Assert.Contains(", River, 9s, 9d, 9h, Kc, 4d, 2s, 7c, ", lines[5]);
+            Assert.Contains(", River, 9s, 9d, 9h, Kc, 4d, 2s, 7c, 1, 0 1 2, 10, ", lines[5]);
         }
 
         [Fact]

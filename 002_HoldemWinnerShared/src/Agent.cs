@@ -328,7 +328,7 @@ namespace Holdem.Winner.Shared
 				else
 					ln += " , ";
 			ln += bet_level + ", ";
-			ln += bet_cost + ", ";
+			ln += String.Join(" ", bet_cost) + ", ";
 			ln += potsize + ", ";
 			ln += callers_before + ", ";
 			ln += players_after + ", ";
