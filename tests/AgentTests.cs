@@ -130,6 +130,14 @@ namespace Holdem.Winner.Shared.Tests
             Assert.StartsWith("g1, ", lines[0]);
             Assert.EndsWith(", Raise, 2, 98", lines[0]);
             Assert.Contains(", River, 9s, 9d, 9h, Kc, 4d, 2s, 7c, 1, 0 1 2, 10, ", lines[5]);
+
+            // A small top pair calls a single bet on the turn that the pot does not pay for.
+            Decide(agent, FacingBet, Stage.Preflop, "7c 5d", position: 1);
+            Decide(agent, FacingBet, Stage.Flop, "7c 5d 7h 4d 2s");
+            Assert.Equal(Action.Call, Decide(agent, FacingBet, Stage.Turn, "7c 5d 7h 4d 2s 3c", pot: 1));
+            // First to act on the river, the players still to act count as opponents too.
+            Assert.Equal(Action.Fold, agent.DecideReal(FacingBet, Stage.River, Cards("8h 8d"), Cards("Kc 9d 4s 2h 7c"),
+                1, 0, Costs, 10, 1, 0, 3, "g1", "history"));
         }
 
         [Fact]

@@ -229,7 +229,7 @@ namespace Holdem.Winner.Shared
 
                 if (tp > Values.Nothing && tp < Values.Eight) // bet and call otherwise
                 {
-                    CheckAndCall(choices, bet_level, players_after);
+                    action = CheckAndCall(choices, bet_level, players_after);
                 }
 
                 // This chain runs regardless of the made-hand checks above; outside the Call
@@ -263,8 +263,9 @@ namespace Holdem.Winner.Shared
             if (stage == Stage.River)
             {
                 Hand besthand = null;
-                // Set before EvalRiver so the evaluation uses the current count of callers.
-                _glob.Players = callers_before;
+                // Set before EvalRiver so the evaluation counts every opponent, those still to act
+                // too.
+                _glob.Players = callers_before + players_after;
 
                 _river = _glob.EvalRiver(board[0], board[1], board[2], board[3], board[4], hole[0],
                     hole[1], ref besthand, true, 90); 
