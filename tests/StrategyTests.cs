@@ -46,6 +46,35 @@ namespace Holdem.Winner.Shared.Tests
             Assert.Equal(Action.Raise, Decide(agent, FacingBet, Stage.Turn, "8s 8d 8h Kc 4d 2s"));
             Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Flop, "9s 9d 9h Kc 4d"));
             Assert.Equal(Action.Fold, Decide(agent, FacingBet, Stage.Preflop, "9s 9d"));
+
+            // A condition that cannot be read fails its rule, and the next rule decides: a flop
+            // operand that is no number, and a turn property that does not exist, named in one box.
+            var broken = new Strategy("broken");
+            broken.AddRule(Rule(Stage.Flop, "x", DecType.RaiseAndReraise,
+                new Condition(new Domain().GetAttribute("BetLevel"), Operators.EQ, "x")), Stage.Flop);
+            broken.AddRule(Rule(Stage.Flop, "call", DecType.CheckAndCall), Stage.Flop);
+            broken.AddRule(Rule(Stage.Turn, "x", DecType.RaiseAndReraise, new Condition(new Attribute(Stage.Turn, "x",
+                typeof(Turn), "Nonesuch", typeof(Values), "cards", "", HighLevel.MyHand, "", "", false), Operators.EQ, "9")), Stage.Turn);
+            broken.AddRule(Rule(Stage.Turn, "call", DecType.CheckAndCall), Stage.Turn);
+            broken.Save();
+            agent = new AgentRules("broken", 100);
+            Assert.Equal(Action.Call, DecideClosingEveryBox(agent, Stage.Flop, "9s 9d 9h Kc 4d", out int boxes));
+            Assert.Equal(Action.Call, DecideClosingEveryBox(agent, Stage.Turn, "9s 9d 9h Kc 4d 2s", out boxes));
+            Assert.Equal(2, boxes);
+        }
+
+        /// <summary>One decision, closing every message box it shows; boxes tells how many.</summary>
+        static Action DecideClosingEveryBox(Agent agent, Stage stage, string cards, out int boxes)
+        {
+            int count = 0;
+            bool done = false;
+            System.Action<System.Windows.Forms.Form> close = null;
+            close = f => { if (done) return; count++; f.Close(); AnswerModal(close); };
+            AnswerModal(close);
+            Action action = Decide(agent, FacingBet, stage, cards);
+            done = true;
+            boxes = count;
+            return action;
         }
 
         [Fact]

@@ -30,6 +30,7 @@ namespace Holdem.Winner.Shared
             if (prop == null)
             {
                 MessageBox.Show("Property not found: " + a.PropertyName);
+                return false;
             }
             Type    t = prop.PropertyType;
             Object  operand;
@@ -132,6 +133,7 @@ namespace Holdem.Winner.Shared
                         catch (Exception)
                         {
                             MessageBox.Show("CRASH: rule " + r.Name + " \nCondition: " + c.Attr.Description);
+                            bSkip = true;
                         }
                     }
                     if (!bSkip)
@@ -169,6 +171,7 @@ namespace Holdem.Winner.Shared
                         catch (Exception)
                         {
                             MessageBox.Show("CRASH: rule " + r.Name + " \nCondition: " + c.Attr.Description);
+                            bSkip = true;
                         }
                     }
                     if (!bSkip)
