@@ -37,6 +37,7 @@ namespace Holdem.Winner.Shared {
 					form1.pictureBox7.Image = board[4].Picture(false);
 			}
 			DialogResult res = form1.ShowDialog();
+			form1.Dispose();
 			// Closing the window also returns Cancel, so it picks choices[0].
 			if (res == DialogResult.Cancel)
 				return choices[0];
