@@ -82,6 +82,7 @@ namespace Holdem.Winner.Shared.Tests
             Assert.True(TurnOf("Ah 4d 3c 2s 9c Kc").FourInARow());
             Assert.True(TurnOf("Kh 9d 4c 3h 9c 4d").TwoPairs());
             Assert.Equal(Values.Two, TurnOf("Kh 9d 4c 2h 2c 2d").Set());
+            Assert.False(TurnOf("Kh 9d 4c 2h 2c 2d").TwoPairs());
             Assert.Equal(Values.Four, TurnOf("Kh 4d 4c 4h 9c 2c").IsTripled());
             Assert.True(TurnOf("Th 9d 9c 6s 8c 7d").PossibleStraight());
             Assert.True(TurnOf("Kh 9h 4h 2c Ah 3h").Flush);
@@ -92,6 +93,7 @@ namespace Holdem.Winner.Shared.Tests
             Assert.Equal(Values.Nine, RiverOf("Kh 9h 9d 4h 4c 2h 3h").IsPaired());
             Assert.Equal(Values.Nine, RiverOf("9h 9d 9c 9s 2h Ac Kc").IsTripled());
             Assert.Equal(Values.Two, RiverOf("Kh 9d 4c 6s 2h 2c 2d").Set());
+            Assert.False(RiverOf("Kh 9d 4c 6s 2h 2c 2d").TwoPairs());
             Assert.True(RiverOf("Kh 9d 4c 6s 2h 2c 9c").TwoPairs());
             Assert.True(RiverOf("Kh 9d 8c 6s 2h Tc 7c").Straight);
         }

@@ -178,8 +178,8 @@ namespace Holdem.Winner.Shared
 		public override   	bool TwoPairs()	
 		{
 			// Each hole card, independently, must compare equal to at least one of the four board
-			// cards.
-			if ((h1 == b1 || h1 == b2 || h1 == b3 || h1 == b4) &&
+			// cards; a pocket pair matching the board is a set, not two pairs.
+			if (!PocketPair() && (h1 == b1 || h1 == b2 || h1 == b3 || h1 == b4) &&
 				(h2 == b1 || h2 == b2 || h2 == b3 || h2 == b4)) 
 			{
 				return true;
