@@ -22,6 +22,7 @@ namespace Holdem.Winner.Shared.Tests
             Assert.Equal("Td", new Card(8, 2).AsString());
             Assert.Equal("NA", new Card("10h").ToString());
             Assert.Equal(Suits.NoSuit, new Card("Ax").Suit);
+            Assert.Equal("A?", new Card("AH").ToString());
 
             Assert.True(ah.Identical(Card.FromNumber(51)));
             Assert.Equal("2s", Card.FromNumber(0).ToString());

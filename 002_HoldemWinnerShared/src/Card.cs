@@ -48,15 +48,16 @@ namespace Holdem.Winner.Shared
 				return;
 			}
 
-			// Any other first character is read as a digit and shifted down by 2, so "9h" gives
-			// Nine. A suit letter other than c, s, h or d yields NoSuit.
+			// A digit is shifted down by 2, so "9h" gives Nine, and any other first character gives
+			// Nothing. A suit letter other than c, s, h or d yields NoSuit.
 			char v = s[0];
 			if (v == 'A')		val = Values.Ace;
 			else if (v == 'K')	val = Values.King;
 			else if (v == 'Q')	val = Values.Queen;
 			else if (v == 'J')	val = Values.Jack;
 			else if (v == 'T')	val = Values.Ten;
-			else				val = (Values) (Convert.ToInt16(s.Substring(0,1)) - 2);
+			else if (char.IsDigit(v))	val = (Values) (Convert.ToInt16(s.Substring(0,1)) - 2);
+			else				val = Values.Nothing;
 
 			if (s[1] == 'c')
 				suit = Suits.Club;
@@ -108,22 +109,22 @@ namespace Holdem.Winner.Shared
 		public int ValueI
 		{
 			get {return (int)this.val;}
-			set { val=(Values)value;}
+			set { val=(Values)value; key = 100 * (ValueI+1) + SuitI;}
 		}
 		public Values Value
 		{
 			get {return this.val;}
-			set {val=value;}
+			set {val=value; key = 100 * (ValueI+1) + SuitI;}
 		}
 		public int SuitI
 		{
 			get {return (int)this.suit;}
-			set { suit = (Suits)value;}
+			set { suit = (Suits)value; key = 100 * (ValueI+1) + SuitI;}
 		}
 		public Suits Suit
 		{
 			get {return this.suit;}
-			set {suit = value;}
+			set {suit = value; key = 100 * (ValueI+1) + SuitI;}
 		}
 		public int Key
 		{
@@ -140,7 +141,7 @@ namespace Holdem.Winner.Shared
 			// suit.
 			if (this == NoCard)
 				return "NA";
-			return NameToNumber[ValueI+1] + SuitToSymbol[SuitI];
+			return NameToNumber[ValueI+1] + (suit == Suits.NoSuit ? "?" : SuitToSymbol[SuitI]);
 		}
 
 		public string AsNum()
