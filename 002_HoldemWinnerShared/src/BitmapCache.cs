@@ -54,12 +54,13 @@ namespace Holdem.Winner.Shared
 		{
 			Bitmap bm = null;
 			int i = cards.IndexOf(c.AsString());
-			// Returns null when the card was never added; the stream is closed once the Bitmap has
-			// been built from it.
+			// Returns null when the card was never added. A Bitmap built on a stream needs it open
+			// for its whole life, so a copy is returned and the stream is closed.
 			if (i != -1)
 			{
 				FileStream fs = new FileStream(this.names[i] as string, FileMode.Open);
-				bm = new Bitmap(fs);
+				using (Bitmap loaded = new Bitmap(fs))
+					bm = new Bitmap(loaded);
 				fs.Close();
 			}
 			return bm;
