@@ -83,10 +83,9 @@ namespace Holdem.Winner.Shared
 		public void Save()
 		{
 			IFormatter f = new BinaryFormatter();
-			FileStream fs = new 
-				FileStream(_fname,FileMode.Create);
-			f.Serialize(fs,this);
-			fs.Close();
+			using (FileStream fs = new 
+				FileStream(_fname,FileMode.Create))
+				f.Serialize(fs,this);
 		}
 		public static Strategy Load( string name )
 		{
@@ -95,9 +94,8 @@ namespace Holdem.Winner.Shared
 			if ( File.Exists( fname ) )
 			{
 				IFormatter f = new BinaryFormatter();
-				FileStream fs = new FileStream(fname,FileMode.Open);
-				sn = (Strategy) f.Deserialize(fs);
-				fs.Close();
+				using (FileStream fs = new FileStream(fname,FileMode.Open))
+					sn = (Strategy) f.Deserialize(fs);
 			}
 			else
 			{
