@@ -9,6 +9,8 @@ namespace Holdem.Winner.Shared
 		protected decimal _pct1;
 		protected DecType _type2;
 		protected decimal _pct2;
+		// One generator for every decision, so decisions in the same clock tick roll apart.
+		private static Random _rand = new Random();
 
 		public Decision(int dt)
 		{
@@ -70,8 +72,7 @@ namespace Holdem.Winner.Shared
 		public Action Execute(Action[] choices, float level )
 		{
 			DecType d = _type1;
-			Random rand = new Random();
-			if ( _pct2 > 0 && (decimal) rand.Next(100) < _pct2  )
+			if ( _pct2 > 0 && (decimal) _rand.Next(100) < _pct2  )
 			{
 				d = _type2;
 			}
