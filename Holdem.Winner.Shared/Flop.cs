@@ -162,24 +162,24 @@ namespace Holdem.Winner.Shared
 
 		public virtual bool Straight
 		{
-			get { return (myValue >= 20480 && myValue < 24576); }
+			get { return (myValue >= Hand.ST_VALUE && myValue < Hand.FL_VALUE); }
 		}
 			
 		public virtual bool Flush
 		{
-			get { return (myValue >= 24576 && myValue < 28672); }
+			get { return (myValue >= Hand.FL_VALUE && myValue < Hand.FH_VALUE); }
 		}
 		public virtual bool FullHouse
 		{
-			get { return (myValue >= 28672 && myValue < 32768); }
+			get { return (myValue >= Hand.FH_VALUE && myValue < Hand.FK_VALUE); }
 		}
 		public virtual bool FourKind
 		{
-			get { return (myValue >= 32768 && myValue < 36864); }
+			get { return (myValue >= Hand.FK_VALUE && myValue < Hand.SF_VALUE); }
 		}
 		public virtual bool StraightFlush
 		{
-			get { return (myValue >= 36864); }
+			get { return (myValue >= Hand.SF_VALUE); }
 		}
 		#endregion
 
@@ -404,7 +404,7 @@ namespace Holdem.Winner.Shared
 		{
 			// Any score from trips upward (16384 or more) is excluded, so both pocket cards must
 			// each match a board card in a hand still scored below trips.
-			if (myValue >= 16384)
+			if (myValue >= Hand.TK_VALUE)
 			{
 				return false;
 			}
@@ -424,7 +424,7 @@ namespace Holdem.Winner.Shared
 		{
 			// Full house or better (28672 and up) returns Nothing, leaving those to the stronger
 			// category checks.
-			if (myValue >= 28672)
+			if (myValue >= Hand.FH_VALUE)
 			{
 				return Values.Nothing;
 			}
@@ -442,7 +442,7 @@ namespace Holdem.Winner.Shared
 
 		public virtual Values Trips()
 		{
-			if (myValue >= 28672)
+			if (myValue >= Hand.FH_VALUE)
 			{
 				return Values.Nothing;
 			}
@@ -465,7 +465,7 @@ namespace Holdem.Winner.Shared
 		{
 			// True only when the board is unpaired and the combined score is above 8192, i.e. at
 			// least a pair made with a pocket card.
-			return (IsPaired() == Values.Nothing && combined.Value() > 8192);
+			return (IsPaired() == Values.Nothing && combined.Value() > Hand.OP_VALUE);
 		}
 
 		public bool PocketPair()
@@ -555,9 +555,9 @@ namespace Holdem.Winner.Shared
 			string myc = "CAUTION: Possible ";
 			// Each warning only applies while the player's own score is below that category, so a
 			// player already holding a flush gets no flush warning.
-			bool fh = (PairedB || TripledB) && myValue<28672;
-			bool fl = (SameSuitI == 3 && myValue<24576);
-			bool st = (PossibleStraight() && myValue<20480);
+			bool fh = (PairedB || TripledB) && myValue<Hand.FH_VALUE;
+			bool fl = (SameSuitI == 3 && myValue<Hand.FL_VALUE);
+			bool st = (PossibleStraight() && myValue<Hand.ST_VALUE);
 
 			if (fh)
 			{
@@ -809,55 +809,55 @@ namespace Holdem.Winner.Shared
 		protected void _UpdateWinners(Hand myhand,int[] winner)
 		{
 			double v = myhand.Value();
-			if (v >= 36864)
+			if (v >= Hand.SF_VALUE)
 			{
 				winner[0]++;
 				return;
 			}
 		
-			if (v >= 32768)
+			if (v >= Hand.FK_VALUE)
 			{
 				winner[1]++;
 				return;
 			}
 		
-			if (v >= 28672)
+			if (v >= Hand.FH_VALUE)
 			{
 				winner[2]++;
 				return;
 			}
 		
-			if (v >= 24576)
+			if (v >= Hand.FL_VALUE)
 			{
 				winner[3]++;
 				return;
 			}
 		
-			if (v >= 20480)
+			if (v >= Hand.ST_VALUE)
 			{
 				winner[4]++;
 				return;
 			}
 			
-			if (v >= 16384)
+			if (v >= Hand.TK_VALUE)
 			{
 				winner[5]++;
 				return;
 			}
 		
-			if (v >= 12288)
+			if (v >= Hand.TP_VALUE)
 			{
 				winner[6]++;
 				return;
 			}
 			
-			if (v >= 8192)
+			if (v >= Hand.OP_VALUE)
 			{
 				winner[7]++;
 				return;
 			}
 		
-			if (v >= 4096)
+			if (v >= Hand.HC_VALUE)
 			{
 				winner[8]++;
 				return;

@@ -311,7 +311,7 @@ namespace Holdem.Winner.Shared
 				if (cards[0].Consecutive(cards[1])) {
 					descr="Straight on "+ cards[0].AsDesc();
 				} else {
-					if ( cards[0].ValueI == 12 && cards[4].ValueI == 0)
+					if ( cards[0].Value == Values.Ace && cards[4].Value == Values.Two)
 						descr="Straight on Five";
 				}	
 			}
@@ -333,7 +333,7 @@ namespace Holdem.Winner.Shared
 					return ST_VALUE + cards[0].ValueI;
 
 				/* special case for ace + 4,3,2,5 */
-				if (cards[0].ValueI == 12 && cards[4].ValueI == 0)
+				if (cards[0].Value == Values.Ace && cards[4].Value == Values.Two)
 					return ST_VALUE + cards[1].ValueI;
 			}
 

@@ -209,13 +209,13 @@ namespace Holdem.Winner.Shared
 
 		public bool FourInARow() 	
 		{				
-			// b2, b3, b4 must run in sequence; then either b1 extends it on top, or b4 has value
-			// index 0 and b1 is an ace, the ace-low case.
+			// b2, b3, b4 must run in sequence; then either b1 extends it on top, or b4 is a Two
+			// and b1 an ace, the ace-low case.
 			if (!b2.Consecutive(b3) || !b3.Consecutive(b4)) 
 			{
 				return false;
 			}
-			return b1.Consecutive(b2) || (((int)b4.Value==0)
+			return b1.Consecutive(b2) || ((b4.Value==Values.Two)
 					&& (b1.Value==Values.Ace));
 		}
 
