@@ -177,19 +177,19 @@ namespace Holdem.Winner.Shared
 
 		#region Comparison Operators
 		public static bool operator > ( Card c1, Card c2 )
-		{	return ((int)c1.val > (int)c2.val) || (c1.val == c2.val && (int)c1.suit > (int)c2.suit); }
+		{	return (c1.val > c2.val) || (c1.val == c2.val && c1.suit > c2.suit); }
 
 		public static bool operator < ( Card c1, Card c2 )
-		{	return ((int)c1.val < (int)c2.val) || (c1.val == c2.val && (int)c1.suit < (int)c2.suit); }
+		{	return (c1.val < c2.val) || (c1.val == c2.val && c1.suit < c2.suit); }
 
 		/// <summary>
 		/// Compares rank only, so Ah == As is true; Identical or Equals also match the suit.
 		/// </summary>
 		public static bool operator == ( Card c1, Card c2 )
-		{	return ((int)c1.val == (int)c2.val); }
+		{	return (c1.val == c2.val); }
 
 		public static bool operator != ( Card c1, Card c2 )
-		{	return ((int)c1.val != (int)c2.val);	}
+		{	return (c1.val != c2.val);	}
 
 		public override int GetHashCode()
 		{
@@ -208,7 +208,7 @@ namespace Holdem.Winner.Shared
 		/// Deuce does not count.
 		/// </summary>
 		public bool Consecutive(Card c2)
-		{	return (((int)this.val - (int)c2.val)==1);	}
+		{	return ((this.val - c2.val)==1);	}
 		#endregion
 
 		#region Private Variables

@@ -72,7 +72,7 @@ namespace Holdem.Winner.Shared
 		public Action Execute(Action[] choices, float level )
 		{
 			DecType d = _type1;
-			if ( _pct2 > 0 && (decimal) _rand.Next(100) < _pct2  )
+			if ( _pct2 > 0 && _rand.Next(100) < _pct2  )
 			{
 				d = _type2;
 			}

@@ -212,7 +212,7 @@ namespace Holdem.Winner.Shared
 
 			if (b3 > b2)
 			{
-				Card temp = (Card)b3;
+				Card temp = b3;
 				b3 = b2;
 				b2 = temp;
 			}
@@ -230,10 +230,10 @@ namespace Holdem.Winner.Shared
 		{
 			if (b1 == b2 && b2 == b3)
 			{
-				return (Values)b1.Value;
+				return b1.Value;
 			}
 			
-			return (Values)Values.Nothing;
+			return Values.Nothing;
 		}
 	
 		/// <summary>
@@ -244,7 +244,7 @@ namespace Holdem.Winner.Shared
 		{
 			if (IsTripled() != Values.Nothing)
 			{
-				return (Values)Values.Nothing;
+				return Values.Nothing;
 			}
 			else
 			{
@@ -362,7 +362,7 @@ namespace Holdem.Winner.Shared
 				if ((h1.Suit == s && h1.Value > Values.Queen) 
 					|| (h2.Suit == s && h2.Value > Values.Queen))
 				{
-					return ((short)2);
+					return 2;
 				}
 			}
 
@@ -528,8 +528,8 @@ namespace Holdem.Winner.Shared
 
 			// Qualifies when the high and low cards are at most four ranks apart, or when the ace
 			// can play low under a second card of Five or less.
-			if ((int)c1.Value - (int)c3.Value <= 4  
-				|| (c1.Value == Values.Ace && (int)c2.Value <= (int)Values.Five))
+			if (c1.Value - c3.Value <= 4  
+				|| (c1.Value == Values.Ace && c2.Value <= Values.Five))
 			{
 				return true;
 			}
@@ -677,9 +677,9 @@ namespace Holdem.Winner.Shared
 			
 			// With 1000 deals, multiplying by 0.1 gives a percentage: 437 wins becomes 43.7.
 			float mul = 0.1f;
-			float fwon=(float)won*mul;
-			float first=(float)best1*mul;
-			float second=(float)best2*mul;
+			float fwon=won*mul;
+			float first=best1*mul;
+			float second=best2*mul;
 
 			_winner[0] = winner_desc[idx1];
 			_winner[1] = winner_desc[idx2];
@@ -787,9 +787,9 @@ namespace Holdem.Winner.Shared
 			}
 			
 			float mul = 0.1f;
-			float fwon=(float)won*mul;
-			float first=(float)best1*mul;
-			float second=(float)best2*mul;
+			float fwon=won*mul;
+			float first=best1*mul;
+			float second=best2*mul;
 
 			_winner[0] = winner_desc[idx1];
 			_winner[1] = winner_desc[idx2];

@@ -220,7 +220,7 @@ namespace Holdem.Winner.Shared {
             // The increment happens inside the index, so slot i is cleared before its picture is
             // replaced.
             for(int i = 0; i < 7; _cards[i++] = Card.NoCard) {
-                ((PictureBox)Locate(i)).Image = (Image)Card.NoCard.Picture(_fourcol);
+                ((PictureBox)Locate(i)).Image = Card.NoCard.Picture(_fourcol);
             }
         }
         /// <summary>
@@ -233,7 +233,7 @@ namespace Holdem.Winner.Shared {
             }
             _cards[--_current] = Card.NoCard;
             PictureBox p1 = (PictureBox)Locate(_current);
-            p1.Image = (Image)Card.NoCard.Picture(_fourcol);
+            p1.Image = Card.NoCard.Picture(_fourcol);
         }
         /// <summary>
         /// An eighth card starts a new hand: the seven slots are wiped and the card goes into slot
@@ -245,7 +245,7 @@ namespace Holdem.Winner.Shared {
             }
             _cards[_current] = c;
             PictureBox p = (PictureBox)Locate(_current);
-            p.Image = (Image)c.Picture(_fourcol);
+            p.Image = c.Picture(_fourcol);
             // Runs after the slot is filled, so the base class sees the new card in _cards.
             base.AddCard(c);
         }

@@ -137,10 +137,10 @@ namespace Holdem.Winner.Shared
 		{
 			int i=0;
 			_Players = 10;
-            RoundPlayers[0] = PreviousRoundPlayers[0] = (short)10;
-            RoundPlayers[1] = PreviousRoundPlayers[1] = (short)5;
-            RoundPlayers[2] = PreviousRoundPlayers[2] = (short)4;
-            RoundPlayers[3] = PreviousRoundPlayers[3] = (short)3;
+            RoundPlayers[0] = PreviousRoundPlayers[0] = 10;
+            RoundPlayers[1] = PreviousRoundPlayers[1] = 5;
+            RoundPlayers[2] = PreviousRoundPlayers[2] = 4;
+            RoundPlayers[3] = PreviousRoundPlayers[3] = 3;
 			
 			ltable = new Hashtable();				// for checking pocket. sigh.
 			Pocket_lookup();
@@ -172,7 +172,7 @@ namespace Holdem.Winner.Shared
                     s = deck21[i].Suit == deck22[i].Suit ? "s" : "";
 					
 					// dual and single rep of card combinations
-                    hole[i] = deck21[i].AsNum() + deck22[i].AsNum() + s.ToString();
+                    hole[i] = deck21[i].AsNum() + deck22[i].AsNum() + s;
                     // Key for hole is the higher card's AsNum followed by the lower card's, plus
                     // the suffix; shole joins the two AsString forms instead.
                     shole[i] = deck21[i].AsString() + deck22[i].AsString();
@@ -185,13 +185,13 @@ namespace Holdem.Winner.Shared
 					// precalc card combination prob
 					if (deck21[i] == deck22[i]) 
 						// pair
-						prob[i] = (double)0.004525;
+						prob[i] = 0.004525;
 					else if (s == "s") 
 						// suited
-						prob[i] = (double)0.003016;
+						prob[i] = 0.003016;
 					else
 						// not suited
-						prob[i] = (double)0.00905;
+						prob[i] = 0.00905;
 					i++;
 				}
 
@@ -404,9 +404,9 @@ namespace Holdem.Winner.Shared
 			// the same value as index 2.
 			switch(table_limit)  {
 			case 0:
-				return (float)0.25;
+				return 0.25f;
 			case 1:
-				return (float)0.5;
+				return 0.5f;
 			case 2:
 				return 1;
 			case 3:
@@ -420,7 +420,7 @@ namespace Holdem.Winner.Shared
 			case 7:
 				return 15;
 			}
-			return (float)1;
+			return 1;
 		}
 
 	  	// check and get ranking for pocket hand
@@ -430,7 +430,7 @@ namespace Holdem.Winner.Shared
 
 			// The card with the greater Value goes first, as in the ltable keys; on equal values
 			// c2 goes first, which gives the same text for a pair.
-			if ((int)c1.Value > (int)c2.Value)
+			if (c1.Value > c2.Value)
 				p = c1.AsNum() + c2.AsNum();
 			else
 				p = c2.AsNum() + c1.AsNum();

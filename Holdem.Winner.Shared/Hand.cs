@@ -19,7 +19,7 @@ namespace Holdem.Winner.Shared
 		/// Width of one category band; for rank indices below 16 every within-category term added
 		/// below stays under it, so the multiple of BASE alone tells the category.
 		/// </summary>
-		private const double BASE       = (double)4096;
+		private const double BASE       = 4096;
 		public const double SF_VALUE    = 9 * BASE;
 		public const double FK_VALUE    = 8 * BASE;
 		public const double FH_VALUE    = 7 * BASE;
@@ -554,10 +554,10 @@ namespace Holdem.Winner.Shared
 			
 			// eqs[i] records whether cards[i] and cards[i+1] compare equal; Distinct and every
 			// pattern test read only these four flags.
-			eqs[0] = (bool)(cards[0] == cards[1] ? true : false);
-			eqs[1] = (bool)(cards[1] == cards[2] ? true : false);
-			eqs[2] = (bool)(cards[2] == cards[3] ? true : false);
-			eqs[3] = (bool)(cards[3] == cards[4] ? true : false);
+			eqs[0] = cards[0] == cards[1];
+			eqs[1] = cards[1] == cards[2];
+			eqs[2] = cards[2] == cards[3];
+			eqs[3] = cards[3] == cards[4];
 		}
 
 
@@ -599,10 +599,10 @@ namespace Holdem.Winner.Shared
 			// Each true flag removes one rank from five, e.g. flags true,false,false,true (X X _ O
 			// O) give 3.
 			return (5 - (
-				(eqs[0]==true ? 1 : 0) +
-				(eqs[1]==true ? 1 : 0) +
-				(eqs[2]==true ? 1 : 0) +
-				(eqs[3]==true ? 1 : 0) 
+				(eqs[0] ? 1 : 0) +
+				(eqs[1] ? 1 : 0) +
+				(eqs[2] ? 1 : 0) +
+				(eqs[3] ? 1 : 0) 
 				));
 		}
 

@@ -393,9 +393,9 @@ namespace Holdem.Winner.Shared
 
 			float perc  = 1.0f/10.0f;
 			// Each win is worth 0.1 percent, so 437 wins out of 1000 report 43.7%.
-			float fwins = (float)winners * perc;
-			float fmax  = (float)theMax * perc;
-			float fsec  = (float)theSecond * perc;
+			float fwins = winners * perc;
+			float fmax  = theMax * perc;
+			float fsec  = theSecond * perc;
 
 			_winner[0] = winner_desc[theMaxIndex];
 			_winner[1] = winner_desc[theSecondMaxIndex];
@@ -412,7 +412,7 @@ namespace Holdem.Winner.Shared
 				fwins - fmax - fsec);
 
 			// potwin gets the same 0 to 100 percentage as the text.
-			potwin = (double)fwins;
+			potwin = fwins;
 
 			return retVal;
 		}
@@ -524,9 +524,9 @@ namespace Holdem.Winner.Shared
 
 			// 0.1 is again 100 / iter, so 1000 iterations turn the win count into a percentage.
 			float perc         = 0.1f;
-			float fwins        = (float)winners * perc;
-			float fmax         = (float)theMax * perc;
-			float fsec         = (float)theSecond * perc;
+			float fwins        = winners * perc;
+			float fmax         = theMax * perc;
+			float fsec         = theSecond * perc;
 
 			_winner[0] = winner_desc[theMaxIndex];
 			_winner[1] = winner_desc[theSecondMaxIndex];
@@ -541,7 +541,7 @@ namespace Holdem.Winner.Shared
 				fsec,
 				fwins - fmax - fsec);
 			
-			potwin    = (double)fwins;
+			potwin    = fwins;
 
 			return retVal;
 		}

@@ -87,11 +87,11 @@ namespace Holdem.Winner.Shared
 			int rpos = pos;
 			while (rpos <= 6)
 				arr[rpos++] = Card.NoCard;
-			if (((int)arr[0].Value - (int)arr[4].Value) == 4)
+			if ((arr[0].Value - arr[4].Value) == 4)
 				return new Hand(arr[0],arr[1], arr[2], arr[3], arr[4]);
-			else if (((int)arr[1].Value - (int)arr[5].Value) == 4)
+			else if ((arr[1].Value - arr[5].Value) == 4)
 				return new Hand(arr[5],arr[1], arr[2], arr[3], arr[4]);
-			else if (eqnum==0 && ((int)arr[2].Value - (int)arr[6].Value) == 4)
+			else if (eqnum==0 && (arr[2].Value - arr[6].Value) == 4)
 				return new Hand(arr[5],arr[6], arr[2], arr[3], arr[4]);
 			else if (arr[0].Value == Values.Ace && arr[pos-4].Value == Values.Five)
 				return new Hand(arr[0],arr[pos-4], arr[pos-3], arr[pos-2], arr[pos-1]);
