@@ -60,12 +60,11 @@ namespace Holdem.Winner.Shared
 			// Card constructor in order; fewer than ten items throws IndexOutOfRangeException and
 			// a non-number throws FormatException from int.Parse.
 			string  [] sar = input.Split(',');
-			int j = 0;			
-			Set(new Card(int.Parse(sar[j+0]), int.Parse(sar[j+1])),
-				new Card(int.Parse(sar[j+2]), int.Parse(sar[j+3])),
-				new Card(int.Parse(sar[j+4]), int.Parse(sar[j+5])),
-				new Card(int.Parse(sar[j+6]), int.Parse(sar[j+7])),
-				new Card(int.Parse(sar[j+8]), int.Parse(sar[j+9])));
+			Set(new Card(int.Parse(sar[0]), int.Parse(sar[1])),
+				new Card(int.Parse(sar[2]), int.Parse(sar[3])),
+				new Card(int.Parse(sar[4]), int.Parse(sar[5])),
+				new Card(int.Parse(sar[6]), int.Parse(sar[7])),
+				new Card(int.Parse(sar[8]), int.Parse(sar[9])));
 		}
 
 		/// <summary>

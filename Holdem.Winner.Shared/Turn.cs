@@ -288,7 +288,6 @@ namespace Holdem.Winner.Shared
 
 		public string RunSimulation(int pl, ref double potwin) 
 		{
-			Card card1;
 			Card card2;
 			Deck simul = new Deck();
 
@@ -310,7 +309,6 @@ namespace Holdem.Winner.Shared
 			// winner_desc by index 0-9.
 			int [] wins = new int[10];
 
-			string ls="";
 			Hand  h;
 			Hand [] altern;
 
@@ -323,14 +321,13 @@ namespace Holdem.Winner.Shared
 			{	
 				simul.Reset();	
 				simul.AddUsed(usedcards);
-				// card1 is always the turn card b4 and card2 the drawn river, so each board is the
-				// real four cards plus one random card.
-				card1 = b4;
+				// card2 is the drawn river, so each board is the real four cards plus one random
+				// card.
 				card2 = simul.GetACard();
 
 				// calc its own hand
 				altern = new Hand[10];
-				pl1 = new Card[] {b1, b2, b3, card1, card2, h1, h2};
+				pl1 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
 				h = ExtendedHand.BestOfSeven(pl1);
 
 				// calc other hands
@@ -339,7 +336,7 @@ namespace Holdem.Winner.Shared
 					// Every opponent's pocket comes from the same deck, with 85 passed to
 					// GetPlayablePocket for all of them.
 					opponent = glob.GetPlayablePocket(simul, 85);
-					combined = new Card[] {b1, b2, b3, card1, card2, opponent[0], opponent[1]};
+					combined = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
 					altern[j] = ExtendedHand.BestOfSeven(combined);
 				}
 				
@@ -360,10 +357,6 @@ namespace Holdem.Winner.Shared
 					winners++;
 					_UpdateWinners(h, wins);
 				} 
-				else 
-				{
-					ls += card2.AsString();
-				}
 			}
 
 			int theMax=0;
@@ -421,7 +414,6 @@ namespace Holdem.Winner.Shared
 		public override string RunSmartSimulation(System.Collections.ArrayList players,
 			out double potwin) 
 		{
-			Card card1;
 			Card card2;
 			Deck simul = new Deck();
 			// One opponent per element of players, so altern is sized to the list and has no
@@ -468,19 +460,18 @@ namespace Holdem.Winner.Shared
 			{
 				simul.Reset();
 				simul.AddUsed(usedcards);
-				card1 = b4;
 				card2 = simul.GetACard();
 
 				// calc its own hand
 				altern = new Hand[tp];
-				pl1 = new Card[] {b1, b2, b3, card1, card2, h1, h2};
+				pl1 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
 				h = ExtendedHand.BestOfSeven(pl1);
 
 				// calc other hands
 				for (j=0; j  < tp; j++) 
 				{
 					opponent = glob.GetPlayablePocket(simul, idx[j]);
-					combined = new Card[] {b1, b2, b3, card1, card2, opponent[0], opponent[1]};
+					combined = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
 					altern[j] = ExtendedHand.BestOfSeven(combined);
 				}
 				
