@@ -617,9 +617,9 @@ namespace Holdem.Winner.Shared
 				s1 = d.GetACard();
 				s2 = d.GetACard();
 
-				Hand[] invib = new Hand[10];
-				Card[] others = new Card[] {b1,b2,b3,s1,s2,h1,h2};
-				Hand mine = ExtendedHand.BestOfSeven(others);
+				Hand[] opponents = new Hand[10];
+				Card[] my7 = new Card[] {b1,b2,b3,s1,s2,h1,h2};
+				Hand mine = ExtendedHand.BestOfSeven(my7);
 				
 				// find best hand of the others
 				for (int j=0;j<pl;j++)
@@ -628,7 +628,7 @@ namespace Holdem.Winner.Shared
 					// passes a per-player value instead.
 					Card [] hands = glob.GetPlayablePocket (d,85);
 					Card [] all7 = new Card[] {b1,b2,b3,s1,s2,hands[0],hands[1]};
-					invib [j] = ExtendedHand.BestOfSeven (all7);
+					opponents [j] = ExtendedHand.BestOfSeven (all7);
 				} // for j
 
 				bool _lose = false;
@@ -636,7 +636,7 @@ namespace Holdem.Winner.Shared
 				{
 					// Only a strictly better opponent hand (Compare returning 1) loses the pot, so
 					// ties count as wins.
-					if (invib[j].Compare(mine) == 1)
+					if (opponents[j].Compare(mine) == 1)
 					{
 						_lose = true;
 						break;
@@ -735,22 +735,22 @@ namespace Holdem.Winner.Shared
 
 				// Sized to the player count, so unlike RunSimulation there is no limit of ten
 				// opponents.
-				Hand[] invib = new Hand[pl];
-				Card[] others = new Card[] {b1,b2,b3,s1,s2,h1,h2};
-				Hand mine = ExtendedHand.BestOfSeven(others);
+				Hand[] opponents = new Hand[pl];
+				Card[] my7 = new Card[] {b1,b2,b3,s1,s2,h1,h2};
+				Hand mine = ExtendedHand.BestOfSeven(my7);
 				
 				// find best hand of the others
 				for (int j=0;j<pl;j++)
 				{
 					Card [] hands = glob.GetPlayablePocket (d,stats[j]);
 					Card [] all7 = new Card[] {b1,b2,b3,s1,s2,hands[0],hands[1]};
-					invib [j] = ExtendedHand.BestOfSeven (all7);
+					opponents [j] = ExtendedHand.BestOfSeven (all7);
 				} // for j
 
 				bool _lose = false;
 				for (int j=0;j<pl;j++)
 				{
-					if (invib[j].Compare(mine) == 1)
+					if (opponents[j].Compare(mine) == 1)
 					{
 						_lose = true;
 						break;

@@ -310,11 +310,11 @@ namespace Holdem.Winner.Shared
 			int [] wins = new int[10];
 
 			Hand  h;
-			Hand [] altern;
+			Hand [] opponents;
 
-			Card []	pl1;
+			Card []	my7;
 			Card []	opponent;
-			Card [] combined;
+			Card [] all7;
 			bool	swin;
 			
 			for (i = 0; i < iter; i++)  
@@ -326,9 +326,9 @@ namespace Holdem.Winner.Shared
 				card2 = simul.GetACard();
 
 				// calc its own hand
-				altern = new Hand[10];
-				pl1 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
-				h = ExtendedHand.BestOfSeven(pl1);
+				opponents = new Hand[10];
+				my7 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
+				h = ExtendedHand.BestOfSeven(my7);
 
 				// calc other hands
 				for (j=0; j  < pl; j++) 
@@ -336,8 +336,8 @@ namespace Holdem.Winner.Shared
 					// Every opponent's pocket comes from the same deck, with 85 passed to
 					// GetPlayablePocket for all of them.
 					opponent = glob.GetPlayablePocket(simul, 85);
-					combined = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
-					altern[j] = ExtendedHand.BestOfSeven(combined);
+					all7 = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
+					opponents[j] = ExtendedHand.BestOfSeven(all7);
 				}
 				
 				swin = true;
@@ -345,7 +345,7 @@ namespace Holdem.Winner.Shared
 				// toward winners.
 				for (j = 0; j < pl; j++) 
 				{
-					if (altern[j].Compare(h) == 1) 
+					if (opponents[j].Compare(h) == 1) 
 					{
 						swin = false;
 						break;
@@ -416,7 +416,7 @@ namespace Holdem.Winner.Shared
 		{
 			Card card2;
 			Deck simul = new Deck();
-			// One opponent per element of players, so altern is sized to the list and has no
+			// One opponent per element of players, so opponents is sized to the list and has no
 			// ten-player limit.
 			int tp = players.Count;
 
@@ -434,11 +434,11 @@ namespace Holdem.Winner.Shared
 			int [] wins = new int[10];
 
 			Hand h;
-			Hand [] altern;
+			Hand [] opponents;
 
-			Card []	pl1;
+			Card []	my7;
 			Card []	opponent;
-			Card [] combined;
+			Card [] all7;
 			bool   swin;
 
 			/* some minor calculations first */
@@ -463,22 +463,22 @@ namespace Holdem.Winner.Shared
 				card2 = simul.GetACard();
 
 				// calc its own hand
-				altern = new Hand[tp];
-				pl1 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
-				h = ExtendedHand.BestOfSeven(pl1);
+				opponents = new Hand[tp];
+				my7 = new Card[] {b1, b2, b3, b4, card2, h1, h2};
+				h = ExtendedHand.BestOfSeven(my7);
 
 				// calc other hands
 				for (j=0; j  < tp; j++) 
 				{
 					opponent = glob.GetPlayablePocket(simul, idx[j]);
-					combined = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
-					altern[j] = ExtendedHand.BestOfSeven(combined);
+					all7 = new Card[] {b1, b2, b3, b4, card2, opponent[0], opponent[1]};
+					opponents[j] = ExtendedHand.BestOfSeven(all7);
 				}
 				
 				swin = true;
 				for (j = 0; j < tp; j++) 
 				{
-					if (altern[j].Compare(h) == 1) 
+					if (opponents[j].Compare(h) == 1) 
 					{
 						swin = false;
 						break;
