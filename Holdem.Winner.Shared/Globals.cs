@@ -145,7 +145,7 @@ namespace Holdem.Winner.Shared
 			ltable = new Hashtable();				// for checking pocket. sigh.
 			Pocket_lookup();
 			
-			deck1 = new Card[52];					// shuffled deck
+			deck1 = new Card[52];					// ordered deck
 
 			// Outer loop over value and inner loop over suit give deck1[n * 4 + suit]; for
 			// example, value 1 with suit 2 lands at index 6.
